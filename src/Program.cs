@@ -121,7 +121,7 @@ namespace quickSMTP {
             _Debug(text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
         }
 
-        public static void _Debug(string[] text) {
+        public static void _Debug(params string[] text) {
 
             string nowTime;
             string outText;
