@@ -87,6 +87,14 @@ namespace quickSMTP
             if (!initialized)
                 throw new Exception("Domains not properly initialized.");
 
+            // counted afresh on every call
+            for (int i = 0; i < domains.Count; i++)
+            {
+                boxes_count[i] = 0;
+                total_msgs[i] = 0;
+                total_size[i] = 0;
+            }
+
             int ind = 0;
 
             foreach (MailboxStruct mbx in mboxes) {
