@@ -23,7 +23,7 @@ namespace quickSMTP
             if (Program.Conf.mailboxes.findMailbox(this.email, ref tmpBox))
             {
                 labFolder.Text = tmpBox.destPath;
-                chkDeleteMail.Text = String.Format("Also delete its stored mail ({0} messages, {1})", tmpBox.msgsCount, Misc.formatSize(tmpBox.sizeCount));
+                chkDeleteMail.Text = String.Format("Also delete its stored mail ({0} message(s), {1})", tmpBox.msgsCount, Misc.formatSize(tmpBox.sizeCount));
             }
             this.Text = "Account " + this.email;
         }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 
 namespace quickSMTP
@@ -41,7 +40,6 @@ namespace quickSMTP
         private void saveAndNotify()
         {
             Program.Conf.saveConfiguration();
-            Directory.CreateDirectory(Program.Conf.mailboxes.mailBoxesRoot);
             Program.Conf.mailboxes.mboxesChanged();
         }
 

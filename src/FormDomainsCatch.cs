@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 
 namespace quickSMTP
@@ -63,7 +62,6 @@ namespace quickSMTP
             }
 
             Program.Conf.saveConfiguration();
-            Directory.CreateDirectory(tmpBoxes.mailBoxesRoot);
             tmpBoxes.mboxesChanged();
 
             this.DialogResult = DialogResult.OK;

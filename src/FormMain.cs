@@ -1194,6 +1194,12 @@ namespace quickSMTP
 
             List<ListViewItem> accounts = new List<ListViewItem>();
             this.lvMbox.Items.Clear();
+            // a removed domain's group goes too
+            for (int g = lvMbox.Groups.Count - 1; g >= 0; g--)
+            {
+                if (!relay_groups.Contains(lvMbox.Groups[g].Name))
+                    lvMbox.Groups.RemoveAt(g);
+            }
 
             ListViewItem   account;
             string         tmpMboxType;

@@ -25,8 +25,9 @@ namespace quickSMTP
 
         public void mboxesChanged()
         {
-            FileStream fs = File.Create(this.mailBoxesRoot + "mboxes_updated.txt");
-            fs.Close();
+            // written with content: under mono a file only created, not written, wakes no watcher
+            Directory.CreateDirectory(this.mailBoxesRoot);
+            File.WriteAllText(this.mailBoxesRoot + "mboxes_updated.txt", DateTime.Now.ToString());
         }
 
         public void parseMailbox(String s)
