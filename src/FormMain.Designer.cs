@@ -1443,8 +1443,9 @@ namespace quickSMTP
             resources.ApplyResources(this.lvQueue, "lvQueue");
             this.lvQueue.FullRowSelect = true;
             this.lvQueue.GridLines = true;
-            this.lvQueue.Groups.AddRange(new System.Windows.Forms.ListViewGroup[] {
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("lvQueue.Groups")))});
+            // mono leaves a deserialized group's Items null and Groups.AddRange then throws: add a new group of the same key and header
+            System.Windows.Forms.ListViewGroup tmpQueueGroup = (System.Windows.Forms.ListViewGroup)(resources.GetObject("lvQueue.Groups"));
+            this.lvQueue.Groups.Add(tmpQueueGroup.Name, tmpQueueGroup.Header);
             this.lvQueue.Name = "lvQueue";
             this.lvQueue.Sorting = System.Windows.Forms.SortOrder.Ascending;
             this.lvQueue.UseCompatibleStateImageBehavior = false;
