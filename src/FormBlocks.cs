@@ -27,7 +27,7 @@ namespace quickSMTP
             else
             {
                 this.Text = "Relay addresses";
-                labInfo.Text = "These addresses may send mail to any domain without logging in.";
+                labInfo.Text = "These addresses may relay mail without logging in.";
             }
             btnSave.Text = Program.res.GetString("btn_Save");
             btnCancel.Text = Program.res.GetString("btn_Cancel");
