@@ -59,33 +59,51 @@ namespace quickSMTP {
             // not created on this path and stay null.
             if (!File.Exists(Conf.confFileLocation)) {
                 formSetup = new FormSetup();
+                formSetup.FormClosed += new FormClosedEventHandler(formSetup_FormClosed);
                 formSetup.Show();
             }
             else {
-                smtpServer = new SMTPServer(Conf);
-                pop3Server = new POP3Server(Conf);
-                smtpRemote = new SMTPRemote(Conf);
-
-                formMain = new FormMain();
-                formMain.Show();
-
-                if (Conf.getConfOption("StartMinimized") == "Y") {
-                    formMain.WindowState = FormWindowState.Minimized;
-                }
-
-                // WHAT's NEW
-                if (new Version("0.0.2") > new Version(Conf.getConfOption("Version"))) {
-                    FormChanges frmTemp = new FormChanges();
-                    frmTemp.Show();
-                    Conf.setConfOption("Version", "0.0.2");
-                }
-
-                _Debug("--- Program started --");
+                startMain();
             }
 
             // Run without a form: the message loop only ends when Application.Exit is called, not
             // when a form closes.
             Application.Run();
+        }
+
+        // Saved: the program comes up with the configuration read back as the next start reads it,
+        // in this process (Application.Restart works under mono, but the new process loses the
+        // display of `xvfb-run`). Closed or cancelled: the program ends.
+        static void formSetup_FormClosed(object sender, FormClosedEventArgs e) {
+            if (formSetup.DialogResult != DialogResult.OK) {
+                Application.Exit();
+                return;
+            }
+            formSetup = null;
+            Conf = new Configuration();
+            startMain();
+        }
+
+        static void startMain() {
+            smtpServer = new SMTPServer(Conf);
+            pop3Server = new POP3Server(Conf);
+            smtpRemote = new SMTPRemote(Conf);
+
+            formMain = new FormMain();
+            formMain.Show();
+
+            if (Conf.getConfOption("StartMinimized") == "Y") {
+                formMain.WindowState = FormWindowState.Minimized;
+            }
+
+            // WHAT's NEW
+            if (new Version("0.0.2") > new Version(Conf.getConfOption("Version"))) {
+                FormChanges frmTemp = new FormChanges();
+                frmTemp.Show();
+                Conf.setConfOption("Version", "0.0.2");
+            }
+
+            _Debug("--- Program started --");
         }
 
         static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
