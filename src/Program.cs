@@ -56,7 +56,7 @@ namespace quickSMTP {
             }
 
             // With no configuration file only the setup form opens; the servers and main form are
-            // not created on this path and stay null.
+            // not created on this path until the setup is saved (formSetup_FormClosed).
             if (!File.Exists(Conf.confFileLocation)) {
                 formSetup = new FormSetup();
                 formSetup.FormClosed += new FormClosedEventHandler(formSetup_FormClosed);
