@@ -81,7 +81,12 @@ namespace quickSMTP {
             }
             formSetup = null;
             Conf = new Configuration();
-            startMain();
+            // on the UI thread a failure would vanish in Application_ThreadException: fail as Main does
+            try {
+                startMain();
+            } catch (Exception ex) {
+                UnhandledException(sender, new UnhandledExceptionEventArgs(ex, true));
+            }
         }
 
         static void startMain() {
