@@ -387,6 +387,7 @@ namespace quickSMTP
             // 
             resources.ApplyResources(this.menuQueueBlockIP, "menuQueueBlockIP");
             this.menuQueueBlockIP.Name = "menuQueueBlockIP";
+            this.menuQueueBlockIP.Click += new System.EventHandler(this.menuQueueBlockIP_Click);
             // 
             // toolStripSeparator1
             // 

@@ -1062,6 +1062,14 @@ namespace quickSMTP
 
         }
 
+        private void menuQueueBlockIP_Click(object sender, EventArgs e)
+        {
+            if (this.lvQueue.SelectedItems.Count != 1) return;
+            string tmpAddr = this.lvQueue.SelectedItems[0].SubItems[2].Text;
+            if (FormMsgDetails.blockSender(tmpAddr))
+                Program._Alert(String.Format(Program.res.GetString("txt_Blocked"), tmpAddr));
+        }
+
         /// <summary>
         /// Deletes every selected message after confirmation. Each message is counted as deleted,
         /// failed, or skipped because its header did not load.

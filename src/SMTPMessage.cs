@@ -309,7 +309,8 @@ namespace quickSMTP
             {
                 try
                 {
-                    strHand = new StreamWriter(File.OpenWrite(file));
+                    // Truncated on open: a shorter header (a recipient taken out) leaves no old tail
+                    strHand = new StreamWriter(File.Open(file, FileMode.Create, FileAccess.Write, FileShare.None));
                 }
                 catch (Exception)
                 {
