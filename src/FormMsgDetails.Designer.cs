@@ -299,9 +299,11 @@ namespace quickSMTP
             // 
             // txtBody
             // 
-            this.txtBody.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.txtBody.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 8.25F);
             this.txtBody.Multiline = true;
+            this.txtBody.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.txtBody.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 8.25F);
+            this.txtBody.Location = new System.Drawing.Point(10, 20);
+            this.txtBody.Size = new System.Drawing.Size(604, 140);
             this.txtBody.Name = "txtBody";
             this.txtBody.ReadOnly = true;
             this.txtBody.ScrollBars = System.Windows.Forms.ScrollBars.Both;
@@ -367,7 +369,7 @@ namespace quickSMTP
             this.Name = "FormMsgDetails";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Message details";
             this.groupMsg.ResumeLayout(false);
             this.groupRcpt.ResumeLayout(false);

@@ -51,7 +51,7 @@ namespace quickSMTP
             {
                 ListViewItem tmpItem = lvRcpt.Items.Add(aDelivery.rcpt);
                 tmpItem.SubItems.Add(aDelivery.DeliveryStatus);
-                tmpItem.SubItems.Add(aDelivery.attempts.ToString());
+                tmpItem.SubItems.Add(aDelivery.attempts < 0 ? "-" : aDelivery.attempts.ToString()); // -1 marks frozen or failed
                 tmpItem.SubItems.Add(aDelivery.LastAttempt);
                 tmpItem.SubItems.Add(aDelivery.mx_server);
                 tmpItem.ForeColor = aDelivery.Color;
