@@ -314,9 +314,9 @@ namespace quickSMTP
             // 
             this.labStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.labStatus.AutoEllipsis = true;
-            this.labStatus.Location = new System.Drawing.Point(10, 510);
+            this.labStatus.Location = new System.Drawing.Point(10, 502);
             this.labStatus.Name = "labStatus";
-            this.labStatus.Size = new System.Drawing.Size(282, 20);
+            this.labStatus.Size = new System.Drawing.Size(282, 34);
             // 
             // btnEraseMsg
             // 
