@@ -936,16 +936,18 @@ namespace quickSMTP
 
         private void sbsCleanServerLog_Click(object sender, EventArgs e)
         {
-            // The log path is made by plain concatenation. WorkDirectory must end with a path
-            // separator.
-            File.WriteAllText(Program.Conf.getConfOption("WorkDirectory") + Program.Conf.tmpServerLog, "");
+            // c_WorkDirectory ends with a path separator. The tab's read offset starts over with
+            // the emptied file, or the lines logged next would be skipped.
+            File.WriteAllText(Program.Conf.c_WorkDirectory + Program.Conf.tmpServerLog, "");
             this.txtServerLog.Text = "";
+            this.serverLogLast = 0;
         }
 
         private void sbsCleanQueueLog_Click(object sender, EventArgs e)
         {
-            File.WriteAllText(Program.Conf.getConfOption("WorkDirectory") + Program.Conf.tmpQueueLog, "");
+            File.WriteAllText(Program.Conf.c_WorkDirectory + Program.Conf.tmpQueueLog, "");
             this.txtQueueLog.Text = "";
+            this.queueLogLast = 0;
         }
 
         private void openQueueItem(String msg_id)
@@ -1054,10 +1056,9 @@ namespace quickSMTP
         {
             foreach(ListViewItem aRow in this.lvQueue.SelectedItems)
             {
-                // The path is made by plain concatenation. Both configured directory values must
-                // end with a separator.
-                String tmpFile = Program.Conf.getConfOption("WorkDirectory") + Program.Conf.getConfOption("QueueDirectory") + aRow.Text + ".eml";
-                System.Diagnostics.Process.Start(tmpFile);
+                // c_QueueDirectory ends with a separator when QueueDirectory does (default "queue/").
+                String tmpFile = Program.Conf.c_QueueDirectory + aRow.Text + ".eml";
+                Desktop.open(tmpFile);
             }
 
         }
@@ -1164,12 +1165,12 @@ namespace quickSMTP
 
         private void mmenuOpenSite_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.mailserver.example");
+            Desktop.open("http://www.mailserver.example");
         }
 
         private void mmenuContacts_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://www.mailserver.example/contacts/");
+            Desktop.open("https://www.mailserver.example/contacts/");
         }
 
         /// <summary>
@@ -1393,26 +1394,39 @@ namespace quickSMTP
         }
 
         /// <summary>
-        /// Reads from seekPos to the end and advances seekPos to the file length, so each change
-        /// adds only new text. seekPos is a byte offset, not a character count.
+        /// Appends what the file gained since seekPos, up to its last complete line, and advances
+        /// seekPos (a byte offset) by that much. A file shorter than seekPos was emptied: the box
+        /// starts over. The file is opened sharing read and write, so the servers keep logging.
         /// </summary>
         private void displayLogs(ref TextBox textBox, String file, ref long seekPos)
         {
             try
             {
-                StreamReader aFile = new StreamReader(file);
+                using (FileStream aFile = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                {
+                    if (aFile.Length < seekPos)
+                    {
+                        textBox.Clear();
+                        seekPos = 0;
+                    }
 
-                // start from last read pos
-                aFile.BaseStream.Seek(seekPos, SeekOrigin.Begin);
+                    // read from last point
+                    aFile.Seek(seekPos, SeekOrigin.Begin);
+                    byte[] tmpBytes = new byte[aFile.Length - seekPos];
+                    int tmpRead = 0;
+                    int tmpCount;
+                    while (tmpRead < tmpBytes.Length && (tmpCount = aFile.Read(tmpBytes, tmpRead, tmpBytes.Length - tmpRead)) > 0)
+                    {
+                        tmpRead += tmpCount;
+                    }
 
-                // read from last point and add
-                textBox.Text += aFile.ReadToEnd();
+                    // a line still being written waits for the next change
+                    int tmpEnd = (tmpRead > 0 ? Array.LastIndexOf(tmpBytes, (byte)'\n', tmpRead - 1) + 1 : 0);
+                    if (tmpEnd == 0) return;
 
-                // set new last_seek pos
-                seekPos = aFile.BaseStream.Length;
-
-                // close file stream and reset memory buffer
-                aFile.Close();
+                    textBox.AppendText(Encoding.UTF8.GetString(tmpBytes, 0, tmpEnd));
+                    seekPos += tmpEnd;
+                }
 
                 // scroll to bottom
                 textBox.SelectionStart = textBox.Text.Length - 1;
@@ -1580,7 +1594,7 @@ namespace quickSMTP
 
         private void mmenuFeedback_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.mailserver.example/contact-us/");
+            Desktop.open("http://www.mailserver.example/contact-us/");
         }
 
         private void mmenuUpdates_Click(object sender, EventArgs e)
