@@ -59,7 +59,7 @@ namespace quickSMTP
             {
                 case "local":
                     mb.type = "local";
-                    mb.password = parts[2];
+                    mb.password = s.Split('|')[2];
                     break;
                 case "catch-all":
                     mb.domain = parts[2];

@@ -493,9 +493,7 @@ namespace quickSMTP
                                     break;
                                 }
 
-                                // Expected digest is the HMAC of the challenge keyed with the
-                                // stored password. The comparison is exact and case-sensitive.
-                                aResp = Misc.getHMAC(mbx.password, challenge);
+                                aResp = Misc.getHMAC(challenge, mbx.password);
                                 if (aResp == responseToChallenge[1])
                                 {
                                     log("Secure CRAM-MD5 authentication successful");

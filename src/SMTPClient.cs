@@ -553,6 +553,7 @@ namespace quickSMTP
                                         }
                                         else
                                         {
+                                            this.say("334 ");
                                             authArg = fetchNextCmd(true);
                                         }
                                         this.processAuthPlain(authArg);
