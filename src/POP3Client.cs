@@ -689,7 +689,6 @@ namespace quickSMTP
                                         // Assumes message m sits at index m - 1. An out-of-range
                                         // number throws and is answered as no such message.
                                         this.say("+OK " + m.ToString() + " " + msgs[m - 1].uidl);
-                                        this.sayMsg(uploadMsg);
                                     }
                                     catch (Exception)
                                     {
@@ -738,6 +737,7 @@ namespace quickSMTP
                             return;
 
                         case "NOOP":
+                            say("+OK");
                             break;
 
                         default:

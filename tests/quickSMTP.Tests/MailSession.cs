@@ -18,11 +18,15 @@ namespace quickSMTP.Tests
         private Thread smtpThread, popThread;
         private readonly int historyStart = Program.genericServer.history.Count;
 
+        public MailServers(params string[] lines) : this(false, lines)
+        {
+        }
+
         /// <summary>
-        /// Loads the configuration lines with ListenOnIP and both ports added, and starts both
-        /// servers.
+        /// Loads the configuration lines with ListenOnIP and both ports added (with reload, saves
+        /// it and reads it again), and starts both servers.
         /// </summary>
-        public MailServers(params string[] lines)
+        public MailServers(bool reload, params string[] lines)
         {
             SmtpPort = FreePort();
             PopPort = FreePort();
@@ -33,6 +37,11 @@ namespace quickSMTP.Tests
             all[lines.Length + 2] = "ListenPortPOP=" + PopPort;
             all[lines.Length + 3] = "ImmediateDelivery=N";
             TestConf.Load(all);
+            if (reload)
+            {
+                Program.Conf.saveConfiguration();
+                TestConf.Reload();
+            }
             Start();
         }
 
