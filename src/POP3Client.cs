@@ -732,6 +732,7 @@ namespace quickSMTP
                             break;
 
                         case "QUIT":
+                            if (!authenticated) say("+OK Hasta la vista!");
                             close();
                             GC.Collect();
                             return;

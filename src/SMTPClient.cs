@@ -321,10 +321,13 @@ namespace quickSMTP
 
         }
 
-        public void processAuthLogin()
+        public void processAuthLogin(String username)
         {
-            this.say("334 " + Misc.base64encode("Username:"));
-            String username = fetchNextCmd();
+            if (username == null)
+            {
+                this.say("334 " + Misc.base64encode("Username:"));
+                username = fetchNextCmd();
+            }
             this.say("334 " + Misc.base64encode("Password:"));
             String password = fetchNextCmd(true);
 
@@ -562,7 +565,7 @@ namespace quickSMTP
                                         && (msgWords[1].ToUpper() == "LOGIN")
                                         && (conf.getConfOption("SMTPAuthCramMD5Only") != "Y"))
                                     {
-                                        this.processAuthLogin();
+                                        this.processAuthLogin(msgWords.Length == 3 ? msgWords[2] : null);
                                     }
                                     else if ((msgWords[1] != null)
                                         && (msgWords[1].ToUpper() == "CRAM-MD5"))

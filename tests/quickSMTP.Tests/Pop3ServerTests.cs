@@ -123,6 +123,7 @@ namespace quickSMTP.Tests
                     Assert.Equal("-ERR You must login first before issuing " + cmd.Split(' ')[0], c.Cmd(cmd));
                 Assert.Equal("-ERR Login invalid", c.Cmd("PASS Ann-Pw1"));
                 Assert.Equal("-ERR Command unrecognized: XYZ", c.Cmd("XYZ"));
+                Assert.Equal("+OK Hasta la vista!", c.Cmd("QUIT"));
                 Assert.Equal(2, MailServers.Mails("ann@a.test").Length);
             }
         }

@@ -100,8 +100,7 @@ namespace quickSMTP.Tests
                 Assert.Equal("334 " + LineClient.B64("Username:"), c.Cmd("AUTH LOGIN"));
                 Assert.Equal("334 " + LineClient.B64("Password:"), c.Cmd(LineClient.B64("bob@b.test")));
                 Assert.StartsWith("535 ", c.Cmd(LineClient.B64("wrong")));
-                c.Cmd("AUTH LOGIN");
-                c.Cmd(LineClient.B64("bob@b.test"));
+                Assert.Equal("334 " + LineClient.B64("Password:"), c.Cmd("AUTH LOGIN " + LineClient.B64("bob@b.test")));
                 Assert.StartsWith("235 ", c.Cmd(LineClient.B64("bobpw")));
 
                 string challenge = c.Cmd("AUTH CRAM-MD5");
