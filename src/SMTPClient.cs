@@ -659,6 +659,7 @@ namespace quickSMTP
                                     {
                                         this.say("500 4.4.2 error during DATA session");
                                     }
+                                    this.msg = new SMTPMessage(this.remoteName, this.remoteAddress);
                                     break;
                                 case "RSET":
                                     this.msg = new SMTPMessage(this.remoteName, this.remoteAddress);

@@ -39,6 +39,10 @@ namespace quickSMTP.Tests
                     Assert.StartsWith("501 ", c.Cmd("RCPT TO:bob@b.test"));
                     Assert.StartsWith("354 ", c.Cmd("DATA"));
                     Assert.StartsWith("250 2.0.0 OK", c.Cmd("Subject: hello\r\n\r\nFirst line\r\n."));
+                    c.Cmd("MAIL FROM:<x@remote.test>");
+                    c.Cmd("RCPT TO:<bob@b.test>");
+                    c.Cmd("DATA");
+                    Assert.StartsWith("250 2.0.0 OK", c.Cmd("Subject: second\r\n\r\nfor bob\r\n."));
                     Assert.StartsWith("250 ", c.Cmd("NOOP"));
                     Assert.StartsWith("252 ", c.Cmd("VRFY ann"));
                     Assert.StartsWith("220 2.0.0 We support", c.Cmd("HELP"));
@@ -50,9 +54,9 @@ namespace quickSMTP.Tests
                 }
                 foreach (string box in new[] { "ann@a.test", "bob@b.test", "all@b.test" })
                 {
-                    string[] mails = MailServers.Mails(box);
-                    Assert.Single(mails);
-                    Assert.Contains("Subject: hello\r\n\r\nFirst line", File.ReadAllText(mails[0]));
+                    string[] mails = MailServers.Mails(box).Select(File.ReadAllText).OrderBy(x => x).ToArray();
+                    Assert.Equal(box == "ann@a.test" ? 1 : 2, mails.Length);
+                    Assert.StartsWith("Subject: hello\r\n\r\nFirst line", mails[0]);
                 }
                 Assert.Equal(1, Program.Conf.mailboxes.mailboxes.First(m => m.email == "ann@a.test").msgsCount);
                 Assert.Equal(connections + 1, Program.genericServer.inSMTPConnections);
