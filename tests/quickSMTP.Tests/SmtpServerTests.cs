@@ -91,6 +91,22 @@ namespace quickSMTP.Tests
         }
 
         [Fact]
+        public void CatchNone_TakesMailForUnknownLocalAddresses()
+        {
+            using (MailServers s = new MailServers(With("Mbox=ann@a.test|catch-none|a.test")))
+            using (LineClient c = s.Smtp())
+            {
+                c.Cmd("HELO client.test");
+                c.Cmd("MAIL FROM:<x@remote.test>");
+                Assert.StartsWith("250 ", c.Cmd("RCPT TO:<nobody@a.test>"));
+                Assert.StartsWith("550 5.1.1 ", c.Cmd("RCPT TO:<nobody@b.test>"));
+                c.Cmd("DATA");
+                Assert.StartsWith("250 2.0.0 OK", c.Cmd("Subject: lost\r\n\r\nto nobody\r\n."));
+                Assert.Contains("to nobody", File.ReadAllText(MailServers.Mails("ann@a.test").Single()));
+            }
+        }
+
+        [Fact]
         public void Logins_EachMechanismTakesTheRightPasswordOnly()
         {
             using (MailServers s = new MailServers(Accounts))
