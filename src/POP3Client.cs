@@ -152,6 +152,7 @@ namespace quickSMTP
             if (authenticated)
             {
                 conf.mailboxes.unlockMailbox(mbx);
+                authenticated = false;                  // or the finalizer unlocks the next session's lock
 
                 int countMoved = 0;
                 int countLeft = 0;
