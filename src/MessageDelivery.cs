@@ -80,9 +80,8 @@ namespace quickSMTP
                 }
                 catch (Exception)
                 {
-                    // Any DNS failure is rethrown as a generic exception, and the original error
-                    // is not kept.
-                    throw new Exception("No valid server found for domain "+domain);
+                    // No MX yet: the recipient is still queued, and the queue run looks the MX up
+                    // again and freezes it if there is still none.
                 }
             }
         }
@@ -91,7 +90,7 @@ namespace quickSMTP
         {
             // The field order must match the indices used in SMTPMessage.loadMessage, and the date
             // format must stay parseable there.
-            return String.Format("{0}|{1}|{2}|{3}|{4}|{5}\r\n", "Deliver-to", rcpt, mx_server, attempts.ToString(), last_attempt.ToString("dd-MM-yyyy HH:mm:ss"), delivered.ToString());
+            return String.Format("{0}|{1}|{2}|{3}|{4}|{5}\r\n", "Deliver-to", rcpt, mx_server, attempts.ToString(), last_attempt.ToString("dd-MM-yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), delivered.ToString());
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Timers;
@@ -149,10 +150,7 @@ namespace quickSMTP
                     newDelivery.rcpt = currLineExplode[1];
                     newDelivery.mx_server = currLineExplode[2];
                     newDelivery.attempts = int.Parse(currLineExplode[3]);
-                    // The date is parsed with the current culture, while it is written as
-                    // "dd-MM-yyyy HH:mm:ss", so the read only round-trips where the culture
-                    // accepts day-first dates.
-                    newDelivery.last_attempt = DateTime.Parse(currLineExplode[4]);
+                    newDelivery.last_attempt = DateTime.ParseExact(currLineExplode[4], "dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                     newDelivery.delivered = bool.Parse(currLineExplode[5]);
                     msgRcpt.Add(newDelivery);
                     continue;
@@ -173,7 +171,7 @@ namespace quickSMTP
                     case "QueueId":
                         queueId = currLineExplode[1]; break;
                     case "Arrived-at":
-                        arrivedAt = DateTime.Parse(currLineExplode[1]); break;
+                        arrivedAt = DateTime.ParseExact(currLineExplode[1], "dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture); break;
                     case "TimeToRcv":
                         timeToRcv = TimeSpan.Parse(currLineExplode[1]); break;
                     case "Size":
@@ -309,7 +307,7 @@ namespace quickSMTP
             {
                 try
                 {
-                    strHand = new StreamWriter(File.OpenWrite(file));
+                    strHand = new StreamWriter(File.Create(file));
                 }
                 catch (Exception)
                 {
@@ -403,7 +401,7 @@ namespace quickSMTP
         public string cvtToText()
         {
             string text = "QueueId|" + queueId + "\r\n" +
-                "Arrived-at|" + arrivedAt.ToString("dd-MM-yyyy HH:mm:ss") + "\r\n" +
+                "Arrived-at|" + arrivedAt.ToString("dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "\r\n" +
                 "TimeToRcv|" + timeToRcv.ToString() + "\r\n" +
                 "Size|" + size.ToString() + "\r\n" +
                 "Server|" + remoteServer + "\r\n" +
