@@ -1400,7 +1400,8 @@ namespace quickSMTP
         {
             try
             {
-                StreamReader aFile = new StreamReader(file);
+                // Shared for writing too, so a log line written meanwhile is not refused.
+                StreamReader aFile = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
 
                 // start from last read pos
                 aFile.BaseStream.Seek(seekPos, SeekOrigin.Begin);
