@@ -215,7 +215,12 @@ namespace quickSMTP
                 try
                 {
                     Directory.CreateDirectory(c_WorkDirectory);
-                    File.AppendAllText(c_WorkDirectory + file, line);
+                    // Shared for reading and writing, as the main window reads the logs: under
+                    // mono a narrower share makes the two refuse each other now and then.
+                    using (StreamWriter w = new StreamWriter(new FileStream(c_WorkDirectory + file, FileMode.Append, FileAccess.Write, FileShare.ReadWrite)))
+                    {
+                        w.Write(line);
+                    }
                 }
                 catch (Exception e)
                 {
