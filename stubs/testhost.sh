@@ -50,7 +50,10 @@ for i in $(seq 50); do
     sleep 0.1
 done
 
+# In the background, so a TERM or INT to this script cleans up at once; stdin stays the caller's.
 set +e
-in_ns "$@"
-rc=$?
-exit $rc
+ip netns exec "$NS" "$@" <&0 &
+CMD=$!
+PIDS+=($CMD)
+wait $CMD
+exit $?
