@@ -307,7 +307,8 @@ namespace quickSMTP
             {
                 try
                 {
-                    strHand = new StreamWriter(File.Create(file));
+                    // Truncated on open: a shorter header (a recipient taken out) leaves no old tail
+                    strHand = new StreamWriter(File.Open(file, FileMode.Create, FileAccess.Write, FileShare.None));
                 }
                 catch (Exception)
                 {
