@@ -80,8 +80,9 @@ namespace quickSMTP
                 }
                 catch (Exception)
                 {
-                    // No MX yet: the recipient is still queued, and the queue run looks the MX up
-                    // again and freezes it if there is still none.
+                    // Any DNS failure is rethrown as a generic exception, and the original error
+                    // is not kept.
+                    throw new Exception("No valid server found for domain "+domain);
                 }
             }
         }

@@ -34,10 +34,15 @@ namespace quickSMTP.Tests
         /// </summary>
         static string queue(Configuration conf, string rcpt)
         {
+            return queue(new MessageDelivery(rcpt, conf));
+        }
+
+        static string queue(MessageDelivery rcpt)
+        {
             SMTPMessage msg = new SMTPMessage("client.test", "127.0.0.1");
             msg.setFrom(Sender);
             msg.addData("Subject: hello\r\n\r\nline one\r\n.dot line\r\n");
-            msg.msgRcpt.Add(new MessageDelivery(rcpt, conf));
+            msg.msgRcpt.Add(rcpt);
             msg.calculateSize();
             Assert.Equal(SMTPMessage.SMTPMessageSave.OK, msg.saveMessage());
             return msg.queueId;
@@ -169,11 +174,13 @@ namespace quickSMTP.Tests
         }
 
         [Fact]
-        public void RecipientOfADomainWithoutMXIsQueuedAndFrozen()
+        public void RecipientOfADomainWithoutMXIsFrozen()
         {
             needTestHost();
             Configuration conf = load("5");
-            string id = queue(conf, "bob@nomx.test");
+            // refused at receipt; one queued while its domain still had an MX is frozen at the run
+            Assert.Throws<Exception>(() => new MessageDelivery("bob@nomx.test", conf));
+            string id = queue(new MessageDelivery { rcpt = "bob@nomx.test" });
 
             run(conf, id);
             Assert.Contains("NO VALID SERVER FOR <bob@nomx.test> - freezing message", queueLog(conf));
