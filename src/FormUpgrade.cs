@@ -63,7 +63,7 @@ namespace quickSMTP
             {
                 if (Program._WarningPrompt(Program.res.GetString("txt_ReadyToUpdate")) == System.Windows.Forms.DialogResult.OK)
                 {
-                    System.Diagnostics.Process.Start(tmp_storage);
+                    Desktop.open(tmp_storage);
                     Program.formMain.ForceShutDown();
                     Application.Exit();
                 }
