@@ -48,6 +48,7 @@ namespace quickSMTP.Tests
         /// <summary>Starts both servers on the configuration Program.Conf holds now.</summary>
         public void Start()
         {
+            Directory.CreateDirectory(Program.Conf.c_QueueDirectory);  // as FormMain's constructor does
             Program.smtpServer = new SMTPServer(Program.Conf);
             Program.pop3Server = new POP3Server(Program.Conf);
             smtpThread = Run(Program.smtpServer.startListener);

@@ -68,7 +68,7 @@ namespace quickSMTP.Tests
         }
 
         [Fact]
-        public void Relay_IsDeniedToStrangers_AndPassesForRelayAddressesAndAfterLogin()
+        public void Relay_IsDeniedToStrangers_AndPassesAfterLoginAndForRelayAddresses_IntoTheQueue()
         {
             using (MailServers s = new MailServers(With("IPRelays=127.0.0.2-127.0.0.9")))
             using (LineClient c = s.Smtp())
@@ -77,16 +77,23 @@ namespace quickSMTP.Tests
                 c.Cmd("MAIL FROM:<x@remote.test>");
                 Assert.StartsWith("550 5.4.4 we do not accept mail for y@remote.test - relay is denied", c.Cmd("RCPT TO:<y@remote.test>"));
                 Assert.StartsWith("235 ", c.Cmd("AUTH PLAIN " + LineClient.B64("\0ann@a.test\0Ann-Pw1")));
-                // Past the relay rule the remote recipient needs its MX (DnsMx): 250 with DNS,
-                // 553 "No valid server" without, never 550 again.
-                Assert.DoesNotMatch("^550", c.Cmd("RCPT TO:<y@remote.test>"));
+                // remote.test has its MX in the test host's DNS (stubs/testhost.sh)
+                Assert.StartsWith("250 ", c.Cmd("RCPT TO:<y@remote.test>"));
+                Assert.StartsWith("250 ", c.Cmd("RCPT TO:<ann@a.test>"));
+                c.Cmd("DATA");
+                string id = c.Cmd("Subject: out\r\n\r\nto y\r\n.").Substring("250 2.0.0 OK ".Length);
+                string queued = Program.Conf.c_QueueDirectory + id;
+                Assert.Contains("Deliver-to|y@remote.test|mx.remote.test|0|", File.ReadAllText(queued + ".txt"));
+                Assert.DoesNotContain("ann@a.test", File.ReadAllText(queued + ".txt"));
+                Assert.Contains("to y", File.ReadAllText(queued + ".eml"));
+                Assert.Single(MailServers.Mails("ann@a.test"));
             }
             using (MailServers s = new MailServers(With("IPRelays=127.0.0.1-127.0.0.1")))
             using (LineClient c = s.Smtp())
             {
                 c.Cmd("HELO client.test");
                 c.Cmd("MAIL FROM:<x@remote.test>");
-                Assert.DoesNotMatch("^550", c.Cmd("RCPT TO:<y@remote.test>"));
+                Assert.StartsWith("250 ", c.Cmd("RCPT TO:<y@remote.test>"));
             }
         }
 
