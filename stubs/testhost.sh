@@ -56,10 +56,10 @@ done
 # diag posts go to $XDG_CONFIG_HOME/diag.log.
 if [ -n "${UPDATE_OFFER:-}" ]; then
     ip netns exec "$NS" python3 "$(dirname "$0")/updateserver/updateserver.py" --version "$UPDATE_OFFER" \
-        --file "${UPDATE_FILE:-}" --diag "$XDG_CONFIG_HOME/diag.log" --cert-home "$XDG_CONFIG_HOME" > "$TMP/update.log" &
+        --file "${UPDATE_FILE:-}" --diag "$XDG_CONFIG_HOME/diag.log" --cert-home "$XDG_CONFIG_HOME" > "$TMP/update.log" 2>&1 &
     PIDS+=($!)
     for i in $(seq 100); do
-        grep -q ready "$TMP/update.log" && break
+        grep -q ready "$TMP/update.log" 2>/dev/null && break
         sleep 0.1
     done
 fi
