@@ -152,6 +152,7 @@ namespace quickSMTP
             if (authenticated)
             {
                 conf.mailboxes.unlockMailbox(mbx);
+                authenticated = false;                  // or the finalizer unlocks the next session's lock
 
                 int countMoved = 0;
                 int countLeft = 0;
@@ -493,9 +494,7 @@ namespace quickSMTP
                                     break;
                                 }
 
-                                // Expected digest is the HMAC of the challenge keyed with the
-                                // stored password. The comparison is exact and case-sensitive.
-                                aResp = Misc.getHMAC(mbx.password, challenge);
+                                aResp = Misc.getHMAC(challenge, mbx.password);
                                 if (aResp == responseToChallenge[1])
                                 {
                                     log("Secure CRAM-MD5 authentication successful");
@@ -691,7 +690,6 @@ namespace quickSMTP
                                         // Assumes message m sits at index m - 1. An out-of-range
                                         // number throws and is answered as no such message.
                                         this.say("+OK " + m.ToString() + " " + msgs[m - 1].uidl);
-                                        this.sayMsg(uploadMsg);
                                     }
                                     catch (Exception)
                                     {
@@ -735,11 +733,13 @@ namespace quickSMTP
                             break;
 
                         case "QUIT":
+                            if (!authenticated) say("+OK Hasta la vista!");
                             close();
                             GC.Collect();
                             return;
 
                         case "NOOP":
+                            say("+OK");
                             break;
 
                         default:
