@@ -45,7 +45,7 @@ namespace quickSMTP
             this.labName.Name = "labName";
             this.labName.Size = new System.Drawing.Size(110, 24);
             this.labName.TabIndex = 0;
-            this.labName.Text = "quickSMTP";
+            this.labName.Text = "Mail server";
             // 
             // labVersion
             // 
@@ -117,7 +117,7 @@ namespace quickSMTP
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "About quickSMTP";
+            this.Text = "About";
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.ResumeLayout(false);

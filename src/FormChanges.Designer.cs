@@ -39,7 +39,7 @@ namespace quickSMTP
             this.labTitle.Location = new System.Drawing.Point(12, 9);
             this.labTitle.Name = "labTitle";
             this.labTitle.Size = new System.Drawing.Size(416, 20);
-            this.labTitle.Text = "What's new in quickSMTP 0.0.2";
+            this.labTitle.Text = "What's new in version 0.0.2";
             // 
             // txtChanges
             // 

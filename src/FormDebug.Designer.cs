@@ -42,7 +42,7 @@ namespace quickSMTP
             this.labIntro.Location = new System.Drawing.Point(12, 9);
             this.labIntro.Name = "labIntro";
             this.labIntro.Size = new System.Drawing.Size(536, 30);
-            this.labIntro.Text = "quickSMTP hit an error it could not handle and will close when this window is closed. The details below help to find the cause.";
+            this.labIntro.Text = "The program hit an error it could not handle and will close when this window is closed. The details below help to find the cause.";
             // 
             // labException
             // 
@@ -112,7 +112,7 @@ namespace quickSMTP
             this.MinimumSize = new System.Drawing.Size(400, 350);
             this.Name = "FormDebug";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "quickSMTP error";
+            this.Text = "Program error";
             this.TopMost = true;
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -89,7 +89,7 @@ namespace quickSMTP
             this.Name = "FormHelp";
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "quickSMTP Help";
+            this.Text = "Help";
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
         }

@@ -63,7 +63,7 @@ namespace quickSMTP
             // 
             this.labIntro.Location = new System.Drawing.Point(12, 9);
             this.labIntro.Size = new System.Drawing.Size(416, 30);
-            this.labIntro.Text = "Welcome to quickSMTP. Fill in these settings to set up the mail server; they can be changed later in the preferences.";
+            this.labIntro.Text = "Welcome. Fill in these settings to set up the mail server; they can be changed later in the preferences.";
             this.labIntro.Name = "labIntro";
             // 
             // grpServer
@@ -293,7 +293,7 @@ namespace quickSMTP
             this.MaximizeBox = false;
             this.Name = "FormSetup";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "quickSMTP setup";
+            this.Text = "Mail server setup";
             this.grpServer.ResumeLayout(false);
             this.grpServer.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numSMTPPort)).EndInit();
