@@ -16,7 +16,8 @@ namespace quickSMTP.Tests
     {
         public int SmtpPort, PopPort;
         private Thread smtpThread, popThread;
-        private readonly int historyStart = Program.genericServer.history.Count;
+        // sessions that an earlier test's servers accepted (their wake-up connections) end late: not ours
+        private readonly DateTime startedAt = DateTime.Now;
 
         public MailServers(params string[] lines) : this(false, lines)
         {
@@ -97,7 +98,7 @@ namespace quickSMTP.Tests
         {
             for (int i = 0; i < 40; i++)
             {
-                GenericServer.ConnectionHistory h = Program.genericServer.history.Skip(historyStart).LastOrDefault(x => x.type == type);
+                GenericServer.ConnectionHistory h = Program.genericServer.history.ToArray().LastOrDefault(x => x.type == type && x.startedAt >= startedAt);
                 if (h != null) return h;
                 Thread.Sleep(50);
             }
