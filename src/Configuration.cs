@@ -147,7 +147,7 @@ namespace quickSMTP
             text.Append("Domains=" + domains.getDomains() + "\r\n");
             text.Append("IPBlocks=" + ipblocks.ConvertForCfg() + "\r\n");
             text.Append("IPRelays=" + iprelays.ConvertForCfg() + "\r\n");
-            text.Append(mailboxes.getMailboxesConf());
+            text.Append(mailboxes.getMailboxesConf() + "\r\n");
 
             lock (saveLock)
             {
