@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -22,6 +23,9 @@ namespace quickSMTP
 
         public string tmpServerLog = "server.log_tmp";
         public string tmpQueueLog = "queue.log_tmp";
+
+        // the time at the start of each log line; FormLogDetails reads it back
+        public const string logTimeFormat = "dd-MM-yyyy HH:mm:ss";
 
         private Dictionary<string, string> options = new Dictionary<string, string>();
         private static readonly object logLock = new object();
@@ -208,7 +212,7 @@ namespace quickSMTP
 
         private void writeLog(string file, string text)
         {
-            string line = String.Format("[{0}] {1}\r\n", DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss"), text);
+            string line = String.Format("[{0}] {1}\r\n", DateTime.Now.ToString(logTimeFormat, CultureInfo.InvariantCulture), text);
 
             lock (logLock)
             {

@@ -14,8 +14,6 @@ namespace quickSMTP
     /// </summary>
     public partial class FormLogDetails : Form
     {
-        private const string logTimeFormat = "dd-MM-yyyy HH:mm:ss";
-
         public FormLogDetails(string type, int threadId, string startedText)
         {
             InitializeComponent();
@@ -97,7 +95,7 @@ namespace quickSMTP
 
                 // "[dd-MM-yyyy HH:mm:ss] text": the time is at 1..19, the text from 22 on
                 if (aLine.Length >= 22 && aLine[0] == '[' && aLine[20] == ']'
-                    && DateTime.TryParseExact(aLine.Substring(1, 19), logTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out tmpTime))
+                    && DateTime.TryParseExact(aLine.Substring(1, 19), Configuration.logTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out tmpTime))
                 {
                     tmpInSession = tmpTime >= started && aLine.Substring(22).StartsWith(tmpTag, StringComparison.Ordinal);
                 }
