@@ -89,9 +89,8 @@ namespace quickSMTP
 
         public string cvtToText()
         {
-            // The field order must match the indices used in SMTPMessage.loadMessage, and the date
-            // format must stay parseable there.
-            return String.Format("{0}|{1}|{2}|{3}|{4}|{5}\r\n", "Deliver-to", rcpt, mx_server, attempts.ToString(), last_attempt.ToString("dd-MM-yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), delivered.ToString());
+            // The field order must match the indices used in SMTPMessage.loadMessage.
+            return String.Format("{0}|{1}|{2}|{3}|{4}|{5}\r\n", "Deliver-to", rcpt, mx_server, attempts.ToString(), last_attempt.ToString(SMTPMessage.headerTimeFormat, System.Globalization.CultureInfo.InvariantCulture), delivered.ToString());
         }
     }
 }

@@ -23,6 +23,8 @@ namespace quickSMTP
     {
         const string dataTerminator = "\r\n.\r\n";
         const int maxFileRetries = 5;
+        // the times in a queue header (.txt), written and read back in the invariant culture
+        public const string headerTimeFormat = "dd-MM-yyyy HH:mm:ss";
         /* QueueInfo */
         private string queue_path = null;
         public bool msgHdrLoaded = false;
@@ -150,7 +152,7 @@ namespace quickSMTP
                     newDelivery.rcpt = currLineExplode[1];
                     newDelivery.mx_server = currLineExplode[2];
                     newDelivery.attempts = int.Parse(currLineExplode[3]);
-                    newDelivery.last_attempt = DateTime.ParseExact(currLineExplode[4], "dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+                    newDelivery.last_attempt = DateTime.ParseExact(currLineExplode[4], headerTimeFormat, CultureInfo.InvariantCulture);
                     newDelivery.delivered = bool.Parse(currLineExplode[5]);
                     msgRcpt.Add(newDelivery);
                     continue;
@@ -171,7 +173,7 @@ namespace quickSMTP
                     case "QueueId":
                         queueId = currLineExplode[1]; break;
                     case "Arrived-at":
-                        arrivedAt = DateTime.ParseExact(currLineExplode[1], "dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture); break;
+                        arrivedAt = DateTime.ParseExact(currLineExplode[1], headerTimeFormat, CultureInfo.InvariantCulture); break;
                     case "TimeToRcv":
                         timeToRcv = TimeSpan.Parse(currLineExplode[1]); break;
                     case "Size":
@@ -402,7 +404,7 @@ namespace quickSMTP
         public string cvtToText()
         {
             string text = "QueueId|" + queueId + "\r\n" +
-                "Arrived-at|" + arrivedAt.ToString("dd-MM-yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "\r\n" +
+                "Arrived-at|" + arrivedAt.ToString(headerTimeFormat, CultureInfo.InvariantCulture) + "\r\n" +
                 "TimeToRcv|" + timeToRcv.ToString() + "\r\n" +
                 "Size|" + size.ToString() + "\r\n" +
                 "Server|" + remoteServer + "\r\n" +
