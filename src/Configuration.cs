@@ -131,10 +131,14 @@ namespace quickSMTP
             return Int32.TryParse(getConfOption(key), out value) ? value : 0;
         }
 
-        public void setConfOption(string key, string value)
+        /// <summary>
+        /// Sets the option and saves the file; with save false the caller saves once after setting
+        /// several.
+        /// </summary>
+        public void setConfOption(string key, string value, bool save = true)
         {
             options[key] = value;
-            saveConfiguration();
+            if (save) saveConfiguration();
         }
 
         /// <summary>

@@ -92,18 +92,19 @@ namespace quickSMTP
             {
                 if (aControl is TextBox && aControl.Tag != null)
                 {
-                    Program.Conf.setConfOption((string)aControl.Tag, aControl.Text.Trim());
+                    Program.Conf.setConfOption((string)aControl.Tag, aControl.Text.Trim(), false);
                 }
             }
             foreach (Control aControl in grpOptions.Controls)
             {
                 if (aControl is CheckBox)
                 {
-                    Program.Conf.setConfOption((string)aControl.Tag, ((CheckBox)aControl).Checked ? "Y" : "N");
+                    Program.Conf.setConfOption((string)aControl.Tag, ((CheckBox)aControl).Checked ? "Y" : "N", false);
                 }
             }
-            Program.Conf.setConfOption("ListenOnIP", cmbListenOnIP.SelectedIndex > 0 ? (string)cmbListenOnIP.SelectedItem : "0.0.0.0");
-            Program.Conf.setConfOption("DefaultLanguage", cmbLanguage.SelectedIndex == 1 ? "bg" : "en");
+            Program.Conf.setConfOption("ListenOnIP", cmbListenOnIP.SelectedIndex > 0 ? (string)cmbListenOnIP.SelectedItem : "0.0.0.0", false);
+            Program.Conf.setConfOption("DefaultLanguage", cmbLanguage.SelectedIndex == 1 ? "bg" : "en", false);
+            Program.Conf.saveConfiguration();
 
             this.DialogResult = DialogResult.OK;
             this.Close();

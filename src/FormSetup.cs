@@ -107,14 +107,14 @@ namespace quickSMTP
             {
                 Directory.CreateDirectory(tmpWorkDir);
 
-                Program.Conf.setConfOption("WorkDirectory", tmpWorkDir);
-                Program.Conf.setConfOption("HostName", txtHostName.Text.Trim());
-                Program.Conf.setConfOption("ServerEmail", txtServerEmail.Text.Trim());
-                Program.Conf.setConfOption("ListenOnIP", cmbListenIP.Text.Trim());
-                Program.Conf.setConfOption("ListenPort", numSMTPPort.Value.ToString());
-                Program.Conf.setConfOption("ListenPortPOP", numPOPPort.Value.ToString());
+                Program.Conf.setConfOption("WorkDirectory", tmpWorkDir, false);
+                Program.Conf.setConfOption("HostName", txtHostName.Text.Trim(), false);
+                Program.Conf.setConfOption("ServerEmail", txtServerEmail.Text.Trim(), false);
+                Program.Conf.setConfOption("ListenOnIP", cmbListenIP.Text.Trim(), false);
+                Program.Conf.setConfOption("ListenPort", numSMTPPort.Value.ToString(), false);
+                Program.Conf.setConfOption("ListenPortPOP", numPOPPort.Value.ToString(), false);
                 // a new installation has nothing to show under "What's new"
-                Program.Conf.setConfOption("Version", "0.0.2");
+                Program.Conf.setConfOption("Version", "0.0.2", false);
 
                 Directory.CreateDirectory(Program.Conf.c_QueueDirectory);
                 Directory.CreateDirectory(Program.Conf.c_MboxesDirectory);
