@@ -113,5 +113,22 @@ namespace quickSMTP.Tests
                 }
             }
         }
+
+        [Fact]
+        public void BulgarianWindowsHaveEveryTextOfTheirOwn()
+        {
+            foreach (Type form in new[] { typeof(FormMain), typeof(FormUpgrade) })
+            {
+                System.ComponentModel.ComponentResourceManager rm = new System.ComponentModel.ComponentResourceManager(form);
+                ResourceSet bg = rm.GetResourceSet(new CultureInfo("bg-BG"), true, false);
+                Assert.True(bg != null, "no bg-BG satellite for " + form.Name);
+                foreach (DictionaryEntry entry in rm.GetResourceSet(CultureInfo.InvariantCulture, true, false))
+                {
+                    string key = (string)entry.Key;
+                    if (key.EndsWith(".Text") || key.EndsWith(".ToolTipText") || key.EndsWith(".Items"))
+                        Assert.True(bg.GetString(key) != null, "no Bulgarian text for " + form.Name + " " + key);
+                }
+            }
+        }
     }
 }
