@@ -55,6 +55,7 @@ namespace quickSMTP
 
         private void download_completed(object sender, AsyncCompletedEventArgs e)
         {
+            btnUpgrade.Enabled = true;
             if (e.Error != null || e.Cancelled)
             {
                 Program._Error(Program.res.GetString("txt_UpdateDLError"));
@@ -76,6 +77,8 @@ namespace quickSMTP
 
         private void btnUpgrade_Click(object sender, EventArgs e)
         {
+            // one download at a time: they share tmp_storage
+            btnUpgrade.Enabled = false;
             progressDownload.Value = 0;
             download();
         }

@@ -186,17 +186,26 @@ namespace quickSMTP {
             try {
                 System.Version currVersion = new Version("0.0.2");
 
-                WebClient myWebClient = new WebClient();
+                Uri checkUrl = new Uri("https://updates.example/com/checkVersion.php");
+                string webResp;
 
-                StreamReader sr = new StreamReader(myWebClient.OpenRead("https://updates.example/com/checkVersion.php"));
-                string webResp = sr.ReadToEnd();
+                using (WebClient myWebClient = new WebClient())
+                using (StreamReader sr = new StreamReader(myWebClient.OpenRead(checkUrl))) {
+                    webResp = sr.ReadToEnd();
+                }
 
-                // The reply is read as "version|download URL"; a missing field or an unparsable
-                // version ends up as "Update check failed".
+                // The reply is read as "version|download URL"; a missing field, an unparsable
+                // version or a download from anywhere but the update server over HTTPS (the file
+                // is run once downloaded) ends up as "Update check failed".
                 string[] respValues = webResp.Split(new char[] { '|' });
 
                 resp.version = respValues[0];
                 resp.downloadFrom = respValues[1];
+
+                Uri downloadUrl = new Uri(resp.downloadFrom);
+                if (downloadUrl.Scheme != Uri.UriSchemeHttps || downloadUrl.Host != checkUrl.Host) {
+                    throw new Exception("Download is not from the update server");
+                }
 
                 System.Version newVersion = new System.Version(resp.version);
 

@@ -2,7 +2,8 @@
 """Stand-in for the maker's update server, which can't be had here.
 
 Answers GET /com/checkVersion.php with "VERSION|https://updates.example/download/NAME" (the version
-and the file to offer come from the command line), serves that file at /download/NAME, and appends
+and the file to offer come from the command line; --download offers another URL instead), serves that
+file at /download/NAME (on HTTP too), and appends
 each POST to /com/diag.php to a file, one line of name=value pairs a post. HTTPS on 443 with a
 certificate for updates.example that it makes at start (openssl) and has mono trust through
 `cert-sync --user` under the XDG_CONFIG_HOME it is given; HTTP on 80 for diag.
@@ -29,7 +30,8 @@ def make_handler(args):
         def do_GET(self):
             path = urllib.parse.urlsplit(self.path).path
             if path == '/com/checkVersion.php':
-                self.reply(('%s|https://%s/download/%s' % (args.version, HOST, name)).encode())
+                url = args.download or 'https://%s/download/%s' % (HOST, name)
+                self.reply(('%s|%s' % (args.version, url)).encode())
             elif name and path == '/download/' + name:
                 with open(args.file, 'rb') as f:
                     self.reply(f.read(), 'application/octet-stream')
@@ -67,6 +69,7 @@ def main():
     p = argparse.ArgumentParser()
     p.add_argument('--version', required=True)
     p.add_argument('--file', default='')
+    p.add_argument('--download', default='')
     p.add_argument('--diag', required=True)
     p.add_argument('--cert-home', required=True)
     p.add_argument('--https-port', type=int, default=443)

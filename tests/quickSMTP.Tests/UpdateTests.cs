@@ -14,11 +14,11 @@ namespace quickSMTP.Tests
     {
         static string stub = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/updateserver/updateserver.py"));
 
-        // starts the stand-in offering the version and waits until it answers
-        static Process startServer(string version, string diagFile)
+        // starts the stand-in offering the version (with download, from that URL) and waits until it answers
+        static Process startServer(string version, string diagFile, string download = "")
         {
             string home = Path.Combine(TestConf.Dir, "certs");
-            ProcessStartInfo psi = new ProcessStartInfo("python3", String.Format("\"{0}\" --version {1} --file \"{2}\" --diag \"{3}\" --cert-home \"{4}\"", stub, version, stub, diagFile, home));
+            ProcessStartInfo psi = new ProcessStartInfo("python3", String.Format("\"{0}\" --version {1} --file \"{2}\" --diag \"{3}\" --cert-home \"{4}\" --download \"{5}\"", stub, version, stub, diagFile, home, download));
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             Process server = Process.Start(psi);
@@ -61,6 +61,20 @@ namespace quickSMTP.Tests
             finally
             {
                 stopServer(server);
+            }
+
+            // the download is run once it is there: only over HTTPS from the update server
+            foreach (string elsewhere in new[] { "http://updates.example/download/updateserver.py", "https://mx.remote.test/download/updateserver.py" })
+            {
+                server = startServer("0.0.3", diag, elsewhere);
+                try
+                {
+                    Assert.Equal("Update check failed", Assert.Throws<Exception>(() => Program.updateCheck()).Message);
+                }
+                finally
+                {
+                    stopServer(server);
+                }
             }
 
             Exception e = Assert.Throws<Exception>(() => Program.updateCheck());
