@@ -81,7 +81,7 @@ namespace quickSMTP {
             }
             formSetup = null;
             Conf = new Configuration();
-            // on the UI thread a failure would vanish in Application_ThreadException: fail as Main does
+            // fail as Main does
             try {
                 startMain();
             } catch (Exception ex) {
@@ -113,6 +113,7 @@ namespace quickSMTP {
 
         static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
+            UnhandledException(sender, new UnhandledExceptionEventArgs(e.Exception, false));
         }
         
         static void UnhandledException(object sender, UnhandledExceptionEventArgs e) {
