@@ -33,6 +33,7 @@ namespace quickSMTP {
         public static bool accountsChanged = true;
 
         public static string debugInfo = "";
+        private static readonly object debugLock = new object();
 
         [STAThread]
         static void Main() {
@@ -163,13 +164,15 @@ namespace quickSMTP {
                         outText += String.Format("[{0}] {1}" + Environment.NewLine, nowTime, s);
                     }
 
-                    StreamWriter file = new StreamWriter(System.Environment.CurrentDirectory + "\\debug.log", true);
-                    file.Write(outText);
-                    file.Close();
+                    lock (debugLock) {
+                        using (StreamWriter file = new StreamWriter(System.Environment.CurrentDirectory + "\\debug.log", true)) {
+                            file.Write(outText);
+                        }
 
-                    // Appended only after a successful write, so the in-memory log matches the
-                    // file.
-                    debugInfo += outText;
+                        // Appended only after a successful write, so the in-memory log matches the
+                        // file.
+                        debugInfo += outText;
+                    }
 
                     return;
 
@@ -219,11 +222,16 @@ namespace quickSMTP {
         }
 
 
+        // one generator for all: generators made in the same tick give the same numbers
+        private static Random r = new Random();
+
         public static string getFileName() {
-            Random r = new Random();
+            long rand;
             // Next's upper bound is exclusive, so the suffix is 100 to 998, e.g.
-            // "yyyyMMdd-HHmmss-457".
-            long rand = r.Next(100, 999);
+            // "yyyyMMdd-HHmmss-457". Random is not thread-safe: the sessions take turns.
+            lock (r) {
+                rand = r.Next(100, 999);
+            }
             return System.DateTime.Now.ToString("yyyyMMdd-HHmmss") + "-" + rand;
         }
         
@@ -254,7 +262,7 @@ namespace quickSMTP {
 
         public static string extractEmail(string str) {
             int firstPos = str.IndexOf("<");
-            int secondPos = str.IndexOf(">");
+            int secondPos = str.IndexOf(">", firstPos + 1);
 
             if (firstPos < 0 || secondPos < 0) {
                 return null;
