@@ -54,10 +54,10 @@ namespace quickSMTP
             }
             catch(Exception e)
             {
-                // If the directories cannot be created, Application.Exit is requested from the
-                // constructor, which has not returned yet.
+                // If the directories cannot be created, the program ends here: the constructor runs
+                // before the message loop, which an Application.Exit would not reach.
                 Program._Error("Unable to create all required directories. Please check if your work directory is in accessible location and that the program has full permission to it. The program will now exit.");
-                Application.Exit();
+                System.Environment.Exit(1);
             }
 
             updateQueueListView();
@@ -441,6 +441,7 @@ namespace quickSMTP
             {
                 if (Program._WarningPrompt(Program.res.GetString("msg_ShutDown")) == DialogResult.Cancel)
                 {
+                    this.ShuttingDown = false;
                     return;
                 }
             }
@@ -1377,6 +1378,7 @@ namespace quickSMTP
         private void mmenuManual_Click(object sender, EventArgs e)
         {
             FormHelp frmHlp = new FormHelp("http://www.mailserver.example/manual.php");
+            frmHlp.Show();
         }
 
         private void mmenuStartPOP_Click(object sender, EventArgs e)
