@@ -266,9 +266,9 @@ namespace quickSMTP
                 // if Undefined - check for "very abnormal states"
                 switch (rv.session.code)
                 {
-                    // Inside the talk loop rv.code is set only just before a break. An exception
-                    // there is swallowed and leaves Undefined, and this rethrow takes it out of
-                    // deliver() before the message header is saved.
+                    // Inside the talk loop rv.code is set only just before a break, and an exception
+                    // there sets NetworkFailure. Were either left Undefined, this rethrow would take
+                    // it out of deliver() before the message header is saved.
                     case SMTPStatusCodes.Undefined:
                     case SMTPStatusCodes.OtherFailure:
                         throw new Exception("Error during outgoing SMTP session. Session debug transcript:" + Environment.NewLine + this.session_debug);
@@ -686,8 +686,12 @@ namespace quickSMTP
                     #endregion
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // A failed read or write, or a reply too short to parse, ends the session as a
+                // network failure, which is retried.
+                rv.code = SMTPStatusCodes.NetworkFailure;
+                rv.extendedInfo = ex.Message;
             }
             #endregion
 
@@ -697,11 +701,17 @@ namespace quickSMTP
             ///////////
 
             // Say our last QUIT
-            this.sendToServer("QUIT");
-            this.session_debug += ">>> QUIT" + EOL;
+            try
+            {
+                this.sendToServer("QUIT");
+                this.session_debug += ">>> QUIT" + EOL;
+            }
+            catch (Exception)
+            {
+                // A dead stream fails the QUIT write; the client is closed all the same.
+            }
 
-            // The QUIT reply is not awaited. The QUIT write is outside the try, so a dead stream
-            // makes it throw out of this method.
+            // The QUIT reply is not awaited.
             client.Close();
             stream = null;
             #endregion

@@ -188,9 +188,24 @@ namespace quickSMTP.Tests
             Assert.Empty(senderMailbox(conf));
         }
 
+        [Fact]
+        public void BrokenSessionIsDeferred()
+        {
+            needTestHost();
+            Configuration conf = load("5");
+            // a reply too short to read, and a connection reset after the reply to RCPT
+            foreach (bool reset in new[] { false, true })
+            {
+                string id = queue(conf, "bob@remote.test");
+                using (new Listener(reset ? "250 OK" : "25", reset)) { run(conf, id); }
+                Assert.Equal("1/5", new SMTPMessage(id).msgRcpt[0].DeliveryStatus);
+            }
+            Assert.Empty(senderMailbox(conf));
+        }
+
         /// <summary>
-        /// A small SMTP server on 127.0.0.1:25 that answers RCPT with the given reply and keeps
-        /// the commands and the message it was sent.
+        /// A small SMTP server on 127.0.0.1:25 that answers RCPT with the given reply (then, with
+        /// reset, drops the connection) and keeps the commands and the message it was sent.
         /// </summary>
         class Listener : IDisposable
         {
@@ -199,10 +214,12 @@ namespace quickSMTP.Tests
             TcpListener listener = new TcpListener(IPAddress.Loopback, 25);
             Thread thread;
             string rcptReply;
+            bool reset;
 
-            public Listener(string rcptReply)
+            public Listener(string rcptReply, bool reset = false)
             {
                 this.rcptReply = rcptReply;
+                this.reset = reset;
                 listener.Start();
                 thread = new Thread(serve);
                 thread.Start();
@@ -223,7 +240,11 @@ namespace quickSMTP.Tests
                             Commands.Add(line);
                             string verb = line.Split(' ')[0].ToUpper();
                             if (verb == "EHLO") { w.WriteLine("250-mx.remote.test"); w.WriteLine("250 SIZE 1000000"); }
-                            else if (verb == "RCPT") w.WriteLine(rcptReply);
+                            else if (verb == "RCPT")
+                            {
+                                w.WriteLine(rcptReply);
+                                if (reset) { c.Client.LingerState = new LingerOption(true, 0); c.Client.Close(); break; }
+                            }
                             else if (verb == "DATA")
                             {
                                 w.WriteLine("354 go ahead");
