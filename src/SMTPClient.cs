@@ -233,6 +233,9 @@ namespace quickSMTP
                 {
                     String newData = this.dataBuffer.Substring(0, idx);
                     this.dataBuffer = this.dataBuffer.Substring(idx + 5);
+                    // A line's leading dot was doubled by the sender: take one off (RFC 5321, 4.5.2)
+                    if (newData.StartsWith(".")) newData = newData.Substring(1);
+                    newData = newData.Replace("\r\n.", "\r\n");
                     logData("[Message in: " + Misc.formatSize(newData.Length) + "]", true);
 
                     // ok this is nasty but everything in one place:

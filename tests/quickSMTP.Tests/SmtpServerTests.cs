@@ -38,7 +38,7 @@ namespace quickSMTP.Tests
                     Assert.StartsWith("550 5.1.1 ", c.Cmd("RCPT TO:<nobody@b.test>"));
                     Assert.StartsWith("501 ", c.Cmd("RCPT TO:bob@b.test"));
                     Assert.StartsWith("354 ", c.Cmd("DATA"));
-                    Assert.StartsWith("250 2.0.0 OK", c.Cmd("Subject: hello\r\n\r\nFirst line\r\n."));
+                    Assert.StartsWith("250 2.0.0 OK", c.Cmd("Subject: hello\r\n\r\nFirst line\r\n..dot line\r\n."));
                     c.Cmd("MAIL FROM:<x@remote.test>");
                     c.Cmd("RCPT TO:<bob@b.test>");
                     c.Cmd("DATA");
@@ -56,7 +56,7 @@ namespace quickSMTP.Tests
                 {
                     string[] mails = MailServers.Mails(box).Select(File.ReadAllText).OrderBy(x => x).ToArray();
                     Assert.Equal(box == "ann@a.test" ? 1 : 2, mails.Length);
-                    Assert.StartsWith("Subject: hello\r\n\r\nFirst line", mails[0]);
+                    Assert.StartsWith("Subject: hello\r\n\r\nFirst line\r\n.dot line", mails[0]);
                 }
                 Assert.Equal(1, Program.Conf.mailboxes.mailboxes.First(m => m.email == "ann@a.test").msgsCount);
                 Assert.Equal(connections + 1, Program.genericServer.inSMTPConnections);
