@@ -390,7 +390,7 @@ namespace quickSMTP
             /* Check if it completes DATA */
             if (msgData.IndexOf(dataTerminator) > -1)
             {
-                msgData = msgData.Substring(0, msgData.IndexOf(dataTerminator) + 1);
+                msgData = msgData.Substring(0, msgData.IndexOf(dataTerminator) + 2);
                 this.size = msgData.Length;
                 return true;
             }
