@@ -590,9 +590,9 @@ namespace quickSMTP
                     }
                     else if (stage == "SentRcptTo")
                     {
-                        // Only 250 advances. Other codes, 251 included, count as permanent unless
-                        // they are 450 to 452.
-                        if (rCode == "250")
+                        // Only 250 and 251 (will forward) advance. Other codes count as permanent
+                        // unless they are 450 to 452.
+                        if ((rCode == "250") || (rCode == "251"))
                         {
                             this.session_debug += "RCPT TO accepted, going forward" + EOL;
                             stage = "SendData";
