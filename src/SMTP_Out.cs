@@ -633,10 +633,10 @@ namespace quickSMTP
                         // 500 - command syntax error
                         // 501 - syntax error
                         // 503 - no valid recepients (or no RCPT TO)
-                        else if ((rCode == "451") || (rCode == "554") || (rCode == "500") || (rCode == "501") || (rCode == "503"))
+                        else if (rCode == "451")
                         {
-                            // These five codes after DATA are retried; any other non-354 reply
-                            // bounces.
+                            // Only 451 after DATA is retried; the permanent 5yz codes above and any
+                            // other non-354 reply bounce.
                             rv.code = SMTPStatusCodes.TempFail;
                             this.session_debug += "DATA failed, assuming temporary failure" + EOL;
                             break;
