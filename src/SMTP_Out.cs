@@ -432,6 +432,7 @@ namespace quickSMTP
             {
                 // A failed connect returns before QUIT, history and statistics, so such attempts
                 // are not counted in outSMTPConnections.
+                if (client != null) { client.Close(); }
                 rv.code = SMTPStatusCodes.NetworkFailure;
                 rv.extendedInfo = ex.Message;
                 return rv;
