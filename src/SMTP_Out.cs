@@ -871,7 +871,7 @@ namespace quickSMTP
             this.session_transcript += string.Format(">>> [DATA: {0}]", Misc.formatSize(t.Length)) + Environment.NewLine;
 
             // update our statistics
-            bytesOut += t.Length;
+            bytesOut += b.Length;
         }
         #endregion
 
