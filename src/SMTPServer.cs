@@ -162,6 +162,7 @@ namespace quickSMTP
             {
                 // we should not get that, except of ThreadAbortException precondition
                 conf.logMsg("Unable to setup SMTP listener on " + conf.getConfOption("ListenOnIP") + ":" + conf.getConfOption("ListenPort"));
+                listen_socket.Close();
                 this.started = false;
                 throw new Exception("Unable to start SMTP listener");
             }
