@@ -16,6 +16,8 @@ namespace quickSMTP
         private String[] cmdsReqGreeting = new String[] { "MAIL", "RCPT", "DATA", "RSET", "AUTH", "RSET" };
         private String[] cmdsSupported = new String[] { "HELO", "EHLO", "MAIL FROM", "RCPT TO", "DATA", "NOOP", "RSET", "QUIT", "AUTH PLAIN" };
         private String dataBuffer = "";
+        // keeps the bytes of a character split between two receives until the rest arrives
+        private Decoder dataDecoder = Encoding.UTF8.GetDecoder();
         private SMTPMessage msg;
 
         public bool sessionTimeout = false;
@@ -152,7 +154,9 @@ namespace quickSMTP
                     return;
                 }
                 int bytesRcv = socket.Receive(rcvBuff);
-                dataBuffer = dataBuffer + Encoding.UTF8.GetString(rcvBuff, 0, bytesRcv);
+                char[] rcvChars = new char[dataDecoder.GetCharCount(rcvBuff, 0, bytesRcv)];
+                dataDecoder.GetChars(rcvBuff, 0, bytesRcv, rcvChars, 0);
+                dataBuffer = dataBuffer + new String(rcvChars);
                 this.bytesIn += bytesRcv;
                 lastReceived = DateTime.Now;
             }
