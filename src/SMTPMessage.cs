@@ -245,9 +245,9 @@ namespace quickSMTP
                 throw new Exception("SMTPMessages->saveMessage(): Class missing queueId or queue_file");
             }
             
+            StreamWriter strHandle = null;
             try
             {
-                StreamWriter strHandle;
                 /* Header file: open for writing */
                 strHandle = obtainWriteHandle(queue_file + ".txt");
                 if (strHandle == null) return SMTPMessageSave.ErrorCreating; /* Couldn't get a handle */
@@ -264,6 +264,8 @@ namespace quickSMTP
             }
             catch (Exception)
             {
+                /* Release the file; closing flushes, which fails again on a full disk */
+                try { if (strHandle != null) strHandle.Close(); } catch (Exception) { }
                 return SMTPMessageSave.ErrorSaving;
             }
             return SMTPMessageSave.OK; /* Done */
