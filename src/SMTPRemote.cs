@@ -131,7 +131,16 @@ namespace quickSMTP
             msg.arrivedAt = DateTime.Now;
 
             // we have to add ourself as a rcpt, as we setup msg by ourselves
-            msg.msgRcpt.Add(new MessageDelivery(rcpt, conf));
+            try
+            {
+                msg.msgRcpt.Add(new MessageDelivery(rcpt, conf));
+            }
+            catch (Exception e)
+            {
+                // No mail server for the rcpt's domain: the message can go nowhere
+                conf.logQueueMsg("SYSTEM MESSAGE to <" + rcpt + "> -> " + e.Message);
+                return;
+            }
 
             // recalc msgsize
             msg.calculateSize();

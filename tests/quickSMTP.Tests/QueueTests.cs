@@ -171,6 +171,13 @@ namespace quickSMTP.Tests
             Assert.Contains("FAILED: 550 5.1.1 no such user", queueLog(conf));
             Assert.Contains("550 5.1.1 no such user", Assert.Single(senderMailbox(conf)));
             Assert.False(File.Exists(conf.c_QueueDirectory + id + ".txt"));
+
+            // a sender whose domain has no MX can't have the bounce; the message leaves all the same
+            SMTPMessage msg = new SMTPMessage(queue(conf, "nobody@remote.test"));
+            msg.setFrom("carol@nomx.test");
+            msg.saveMessageHeader();
+            using (new Listener("550 5.1.1 no such user")) { run(conf, msg.queueId); }
+            Assert.False(File.Exists(conf.c_QueueDirectory + msg.queueId + ".txt"));
         }
 
         [Fact]
