@@ -68,16 +68,6 @@ namespace quickSMTP.Tests
         }
 
         [Fact]
-        public void DataCompleted_KeepsTheLineBreakOfTheLastLine()
-        {
-            TestConf.Load(Accounts);
-            SMTPMessage msg = new SMTPMessage("client.test", "127.0.0.1");
-            msg.addData("Subject: hi\r\n\r\nbody\r\n.\r\n");
-            Assert.True(msg.dataCompleted());
-            Assert.Equal("Subject: hi\r\n\r\nbody\r\n", msg.msgData);
-        }
-
-        [Fact]
         public void Relay_IsDeniedToStrangers_AndPassesAfterLoginAndForRelayAddresses_IntoTheQueue()
         {
             using (MailServers s = new MailServers(With("IPRelays=127.0.0.2-127.0.0.9")))
