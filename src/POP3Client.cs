@@ -421,14 +421,14 @@ namespace quickSMTP
                         case "APOP":
                             if (cmd.Length != 3)
                             {
-                                this.say("+ERR Wrong format of APOP");
+                                this.say("-ERR Wrong format of APOP");
                                 continue;
                             }
                             MailboxStruct mb = new MailboxStruct();
 
                             if (!conf.mailboxes.findMailbox(cmd[1], ref mb))
                             {
-                                this.say("+ERR No such user: " + cmd[1]);
+                                this.say("-ERR No such user: " + cmd[1]);
                                 continue;
                             }
 
@@ -465,7 +465,7 @@ namespace quickSMTP
 
                                 // CRAM-MD5 sends the challenge in base64. The client's next line
                                 // must decode to "user digest", separated by one space.
-                                say("+OK " + Misc.base64encode(challenge));
+                                say("+ " + Misc.base64encode(challenge));
                                 string aResp = null;
                                 string[] responseToChallenge = { "" };
 

@@ -89,6 +89,8 @@ namespace quickSMTP.Tests
                 }
                 using (LineClient c = s.Pop())
                 {
+                    Assert.Equal("-ERR Wrong format of APOP", c.Cmd("APOP ann@a.test"));
+                    Assert.Equal("-ERR No such user: nobody@a.test", c.Cmd("APOP nobody@a.test " + Md5(Challenge(c) + "Ann-Pw1")));
                     Assert.Equal("-ERR Invalid APOP token", c.Cmd("APOP ann@a.test " + Md5(Challenge(c) + "ann-pw1")));
                     Assert.StartsWith("+OK Welcome ann@a.test", c.Cmd("APOP Ann@a.test " + Md5(Challenge(c) + "Ann-Pw1")));
                     c.Cmd("QUIT");
@@ -97,7 +99,7 @@ namespace quickSMTP.Tests
                 {
                     Assert.Equal("+OK\nCRAM-MD5\n.\n", c.Multi("AUTH"));
                     string challenge = c.Cmd("AUTH CRAM-MD5");
-                    Assert.Equal("+OK " + LineClient.B64(Challenge(c)), challenge);
+                    Assert.Equal("+ " + LineClient.B64(Challenge(c)), challenge);
                     Assert.Equal("-ERR Authentication failed", c.Cmd(LineClient.CramReply(challenge, "ann@a.test", "ann-pw1")));
                     Assert.StartsWith("+OK Welcome ann@a.test", c.Cmd(LineClient.CramReply(c.Cmd("AUTH CRAM-MD5"), "ann@a.test", "Ann-Pw1")));
                     c.Cmd("QUIT");
