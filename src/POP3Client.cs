@@ -577,6 +577,12 @@ namespace quickSMTP
                             {
                                 if (authenticated)
                                 {
+                                    if (cmd.Length == 2)                // LIST n answers on one line, as UIDL n does
+                                    {
+                                        MessageLocalStorage one = msgs.Find(x => x.no.ToString() == cmd[1] && !x.deleted);
+                                        say(one == null ? "-ERR No such message" : "+OK " + one.no.ToString() + " " + one.size.ToString());
+                                        break;
+                                    }
                                     string listOut = "";
                                     foreach (MessageLocalStorage msg in msgs)
                                     {

@@ -53,6 +53,7 @@ namespace quickSMTP.Tests
                     Assert.Equal(5, list.Length);
                     Assert.Equal(".", list[3]);
                     int one = list[1].Length < list[2].Length ? 1 : 2;
+                    Assert.Equal("+OK " + list[one].Trim(), c.Cmd("LIST " + one));
                     Assert.Matches(@"^" + one + " \\w+-\\d+-\\d+$", c.Multi("UIDL").Split('\n')[one]);
                     Assert.StartsWith("+OK " + one + " ", c.Cmd("UIDL " + one));
                     Assert.Equal("+OK Message follows\nSubject: one\nFrom: x@remote.test\n\n\n.\n", c.Multi("TOP " + one + " 0"));
