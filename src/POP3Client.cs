@@ -32,6 +32,7 @@ namespace quickSMTP
         /// </summary>
         private byte[] recvBytes = new byte[1000000];
         public bool sessionTimeout = false;
+        private bool quitReceived = false;          // set by QUIT: only then does close remove the messages flagged by DELE
 
         public bool authenticated = false;
         public string remoteAddress = "";
@@ -143,8 +144,8 @@ namespace quickSMTP
 
         /// <summary>
         /// Ends the session. For a signed-in user it releases the lock, removes the messages
-        /// flagged by DELE and sends the farewell. The socket is always shut, and a history record
-        /// is always added.
+        /// flagged by DELE if the session ended with QUIT, and sends the farewell. The socket is
+        /// always shut, and a history record is always added.
         /// </summary>
         public void close()                             // closing of session - message migration
         {
@@ -160,9 +161,9 @@ namespace quickSMTP
                 {
                     foreach (MessageLocalStorage msg in msgs)
                     {
-                        // Only messages still flagged at close are removed. RSET clears the flags,
-                        // so those messages stay.
-                        if (msg.deleted)
+                        // Only messages still flagged at QUIT are removed. RSET clears the flags,
+                        // so those messages stay, and so do all after a timeout or abort.
+                        if (msg.deleted && quitReceived)
                             if (conf.mailboxes.deleteMessageFromBox(msg))           // Msg was deleted, move from stack
                                 countMoved++;
                     }
@@ -324,6 +325,7 @@ namespace quickSMTP
             }
             else
             {
+                if (authenticated) conf.mailboxes.unlockMailbox(mbx);   // a failed sign-in ends the one before, lock and all
                 authenticated = false;
                 say("-ERR Login invalid");
                 log("Failed authentication as: " + user);
@@ -740,6 +742,7 @@ namespace quickSMTP
 
                         case "QUIT":
                             if (!authenticated) say("+OK Hasta la vista!");
+                            quitReceived = true;
                             close();
                             GC.Collect();
                             return;

@@ -164,6 +164,29 @@ namespace quickSMTP.Tests
         }
 
         [Fact]
+        public void AFailedSecondLoginReleasesTheLock_AndASessionEndedWithoutQuitKeepsTheMarked()
+        {
+            using (MailServers s = new MailServers(Accounts))
+            {
+                PutTwo("bob@a.test");
+                using (LineClient c = s.Pop())
+                using (LineClient other = s.Pop())
+                {
+                    c.Cmd("USER bob@a.test");
+                    c.Cmd("PASS bobpw");
+                    c.Cmd("USER bob@a.test");
+                    Assert.Equal("-ERR Login invalid", c.Cmd("PASS wrong"));
+                    other.Cmd("USER bob@a.test");
+                    Assert.StartsWith("+OK Welcome bob@a.test", other.Cmd("PASS bobpw"));
+                    Assert.Equal("+OK Message deleted", other.Cmd("DELE 1"));
+                    s.Stop();
+                    while (other.Line() != null) { }
+                }
+                Assert.Equal(2, MailServers.Mails("bob@a.test").Length);
+            }
+        }
+
+        [Fact]
         public void MixedCasePassword_StillWorksAfterTheConfigurationIsReadAgain()
         {
             using (MailServers s = new MailServers(true, Accounts))
