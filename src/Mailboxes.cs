@@ -313,7 +313,7 @@ namespace quickSMTP
 
             if (!findMailbox(email, ref mbx))
             {
-               if(!findCatchNone(parts[1], ref mbx)) {
+               if(parts.Length != 2 || !findCatchNone(parts[1], ref mbx)) {
                    return false;   // no catch-none - the address has no routing, therefore it's not deliverable
                }
                else {
