@@ -522,7 +522,7 @@ namespace quickSMTP
 
         public String retrieveMsg(int no, List<MessageLocalStorage> msgs, ref long msg_size) 
         {
-            if (no > msgs.Count) {
+            if (no > msgs.Count || no < 1) {
                 throw new Exception("Out of range");
             }
 
@@ -547,7 +547,7 @@ namespace quickSMTP
 
         public String retrieveMsgHeader(int no, List<MessageLocalStorage> msgs)
         {
-            if (no > msgs.Count) {
+            if (no > msgs.Count || no < 1) {
                 throw new Exception("Out of range");
             }
 
