@@ -482,6 +482,9 @@ namespace quickSMTP
 
                     Program._Debug("loadAllMessaes() failed to open message file. Exception: " + e.Message);
                     // warning - some files dissapeared (appeared to be deleted), some files could not be opened (for eg. locked, read only?)
+                    // such a file is left out of the listing, and the next file takes its number
+                    count--;
+                    continue;
                 }
 
                 mls.storage_file  = f;
