@@ -332,10 +332,10 @@ namespace quickSMTP
             }
             
             Directory.CreateDirectory(mbx.destPath);
-            StreamWriter stwr = new StreamWriter(mbx.destPath + _name_ + ".eml");
-
-            stwr.WriteLine(msg);
-            stwr.Close();
+            using (StreamWriter stwr = new StreamWriter(mbx.destPath + _name_ + ".eml")) {
+                stwr.WriteLine(msg);
+                stwr.Close();
+            }
 
             return true;
         }
