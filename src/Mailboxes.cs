@@ -382,8 +382,14 @@ namespace quickSMTP
                 }
             }
 
-            // write the lock file
-            File.WriteAllText(lock_file, "Mailbox is locked at " + DateTime.Now.ToString());
+            // write the lock file; created only if still missing, so of two sessions at once one gets it
+            try {
+                using (StreamWriter sw = new StreamWriter(new FileStream(lock_file, FileMode.CreateNew)))
+                    sw.Write("Mailbox is locked at " + DateTime.Now.ToString());
+            }
+            catch (IOException) when (File.Exists(lock_file)) {
+                return false;
+            }
             
             return true;
         }
