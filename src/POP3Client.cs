@@ -727,10 +727,13 @@ namespace quickSMTP
                                 try
                                 {
                                     String uploadMsg = conf.mailboxes.retrieveMsgHeader(m, msgs);
+                                    long sizeDummy = 0;
+                                    // The body lines follow the header's lines and the blank line.
+                                    String[] lines = conf.mailboxes.retrieveMsg(m, msgs, ref sizeDummy).Replace("\r\n", "\n").Split('\n');
                                     this.say("+OK Message follows");
                                     // The extra CRLF leaves a blank line between the header and
-                                    // the closing dot.
-                                    this.sayMsg(uploadMsg + "\r\n");
+                                    // the first tL body lines, or the closing dot.
+                                    this.sayMsg(uploadMsg + "\r\n" + String.Join("\r\n", lines.Skip(uploadMsg.Split('\n').Length).Take(tL)));
                                 }
                                 catch (Exception e)
                                 {
