@@ -182,24 +182,24 @@ namespace quickSMTP
             }
 
             string state = "OK";
+            // Traffic totals and the summary are recorded even if Shutdown throws, which makes the
+            // state ABORTED. Sessions close on threads of their own, so the totals add atomically.
+            System.Threading.Interlocked.Add(ref Program.genericServer.inPOP3Xfer, this.bytesIn);
+            System.Threading.Interlocked.Add(ref Program.genericServer.outPOP3Xfer, this.bytesOut);
+
+            log(string.Format("Summary: {0}{1} in, {2} out", movedMsg,
+                                                              Misc.formatSize(this.bytesIn),
+                                                              Misc.formatSize(this.bytesOut)
+                                                              ));
             try
             {
                 socket.Shutdown(SocketShutdown.Both); // signal both, we won't be "receiving"
                 socket.Close();
-
-                // Traffic totals and the summary are recorded only if Shutdown and Close did not
-                // throw. Otherwise the state becomes ABORTED.
-                Program.genericServer.inPOP3Xfer += this.bytesIn;
-                Program.genericServer.outPOP3Xfer += this.bytesOut;
-
-                log(string.Format("Summary: {0}{1} in, {2} out", movedMsg,
-                                                                  Misc.formatSize(this.bytesIn),
-                                                                  Misc.formatSize(this.bytesOut)
-                                                                  ));
                 log("Session closed.");
             }
             catch (Exception)
             {
+                socket.Close();
                 state = "ABORTED";
             }
             // add to history
