@@ -170,6 +170,7 @@ namespace quickSMTP
                 // Error with the actual socket
                 this.conf.logMsg("Unable to open POP3 listener on " + this.conf.getConfOption("ListenOnIP") + ":" + this.conf.getConfOption("ListenPortPOP"), 0, "POP3");
                 this.started = false;
+                s.Close();
                 throw new Exception("Unable to start SMTP listener");
             }
             catch (ThreadAbortException)
