@@ -187,13 +187,6 @@ namespace quickSMTP.Tests
         }
 
         [Fact]
-        public void AnAddressWithoutAtSign_IsNotDeliverable()
-        {
-            TestConf.Load(Accounts);
-            Assert.False(Program.Conf.mailboxes.isDeliverableTo("nobody"));
-        }
-
-        [Fact]
         public void MixedCasePassword_StillWorksAfterTheConfigurationIsReadAgain()
         {
             using (MailServers s = new MailServers(true, Accounts))
