@@ -187,7 +187,7 @@ namespace quickSMTP.Tests
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(s));
         }
 
-        /// <summary>The reply to a base64 challenge line ("334 x" or "+OK x"), as RFC 2195 has
+        /// <summary>The reply to a base64 challenge line ("334 x" or "+ x"), as RFC 2195 has
         /// it: the user, a space and the HMAC-MD5 of the challenge keyed with the password.</summary>
         public static string CramReply(string challengeLine, string user, string password)
         {
