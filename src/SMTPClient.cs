@@ -117,23 +117,25 @@ namespace quickSMTP
                 // Who's care, I send immediately there
             }
            
+            // Statistics, also when Shutdown throws below; sessions close on threads of their own,
+            // so the totals add atomically
+            System.Threading.Interlocked.Add(ref Program.genericServer.inSMTPXfer, this.bytesIn);
+            System.Threading.Interlocked.Add(ref Program.genericServer.outSMTPXfer, this.bytesOut);
+
+            // Log, close session
+            log(String.Format("Summary: {0} local msgs, {1} remote msgs, {2} in, {3} out", 
+                this.msgsLocal, this.msgsRemote, Misc.formatSize(this.bytesIn), Misc.formatSize(this.bytesOut)));
+
             // Close the socket
             try
             {
                 this.socket.Shutdown(SocketShutdown.Both);
                 this.socket.Close();
-
-                // Statistics
-                Program.genericServer.inSMTPXfer += this.bytesIn;
-                Program.genericServer.outSMTPXfer += this.bytesOut;
-
-                // Log, close session
-                log(String.Format("Summary: {0} local msgs, {1} remote msgs, {2} in, {3} out", 
-                    this.msgsLocal, this.msgsRemote, Misc.formatSize(this.bytesIn), Misc.formatSize(this.bytesOut)));
                 log("Session closed.");
             }
             catch (Exception excp)
             {
+                this.socket.Close();
                 termStatus = "ABORTED";
             }
 
