@@ -132,7 +132,7 @@ namespace quickSMTP.Tests
         }
 
         [Fact]
-        public void RsetUndeletes_QuitRemovesTheMarked_AndTheLockKeepsASecondSessionOut()
+        public void RsetUndeletes_OnlyQuitRemovesTheMarked_AndTheLockKeepsASecondSessionOutUntilAFailedSignIn()
         {
             using (MailServers s = new MailServers(Accounts))
             {
@@ -160,14 +160,8 @@ namespace quickSMTP.Tests
                 }
                 Assert.Empty(MailServers.Mails("bob@a.test"));
                 Assert.False(File.Exists(MailServers.Box("bob@a.test") + Mailboxes.mailBoxLockFile));
-            }
-        }
 
-        [Fact]
-        public void AFailedSecondLoginReleasesTheLock_AndASessionEndedWithoutQuitKeepsTheMarked()
-        {
-            using (MailServers s = new MailServers(Accounts))
-            {
+                // a failed second sign-in releases the lock; a session ended without QUIT keeps the marked
                 PutTwo("bob@a.test");
                 using (LineClient c = s.Pop())
                 using (LineClient other = s.Pop())
