@@ -515,10 +515,10 @@ namespace quickSMTP
                     {
                         if (rCode == "220") // You are welcome - send Ehlo
                         {
-                            string xCmd = "EHLO " + this.conf.getConfOption("HostName");
-                            this.sendToServer(xCmd);
+                            string cmd = "EHLO " + this.conf.getConfOption("HostName");
+                            this.sendToServer(cmd);
 
-                            this.session_debug += ">>> " + xCmd + EOL;
+                            this.session_debug += ">>> " + cmd + EOL;
                             stage = "SaidHello";
                             // The continue is required: without it the SaidHello block below would
                             // judge this same 220 as the reply to EHLO and end the session.
@@ -561,10 +561,10 @@ namespace quickSMTP
                     if (stage == "SendMailFrom")
                     {
                         // Send "MAIL FROM" command
-                        string xCmd = "MAIL FROM:<" + this.m.msgFrom + ">";
-                        this.sendToServer(xCmd);
+                        string cmd = "MAIL FROM:<" + this.m.msgFrom + ">";
+                        this.sendToServer(cmd);
 
-                        this.session_debug += ">>> " + xCmd + EOL;
+                        this.session_debug += ">>> " + cmd + EOL;
                         stage = "SentMailFrom";
                     }
                     else if (stage == "SentMailFrom")
@@ -583,10 +583,10 @@ namespace quickSMTP
                     }
                     if (stage == "SendRcptTo")
                     {
-                        string xCmd = "RCPT TO:<" + rcpt.rcpt + ">";
-                        this.sendToServer(xCmd);
+                        string cmd = "RCPT TO:<" + rcpt.rcpt + ">";
+                        this.sendToServer(cmd);
 
-                        this.session_debug += ">>> " + xCmd + EOL;
+                        this.session_debug += ">>> " + cmd + EOL;
                         stage = "SentRcptTo";
                     }
                     else if (stage == "SentRcptTo")
