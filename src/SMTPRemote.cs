@@ -38,12 +38,10 @@ namespace quickSMTP
             }
 
             String[] queued_files = Directory.GetFiles(queue_path, "*.txt");
-            String file;
             SMTPMessage msg;
 
-            foreach (String f in queued_files)
+            foreach (String file in queued_files)
             {
-                file = f;
                 msg = new SMTPMessage(Path.GetFileNameWithoutExtension(file));
                 if (msg.msgHdrLoaded)
                 {
@@ -94,14 +92,12 @@ namespace quickSMTP
 
             // Process it there
             SMTP_Out smtp_out;
-            SMTPMessage sendResult;
 
             foreach (SMTPMessage msgInQueue in queueItems)
             {
                 // msg sucessfully loaded, process the SMTP delivery
-                msg = msgInQueue;
-                smtp_out = new SMTP_Out(msg, conf);
-                sendResult = smtp_out.deliver();
+                smtp_out = new SMTP_Out(msgInQueue, conf);
+                smtp_out.deliver();
             }
 
             conf.logQueueMsg("Queue run completed");
