@@ -72,7 +72,7 @@ namespace quickSMTP
         // Log handler for log with protocol markup
         private void logData(String t, bool isIncoming)
         {
-            conf.logMsg(String.Format("{0}", (isIncoming) ? "<<< " : ">>> ") + t.Replace("\r", "<cr>").Replace("\n", "<lf>"), this.id, "SMTP");
+            conf.logMsg(((isIncoming) ? "<<< " : ">>> ") + t.Replace("\r", "<cr>").Replace("\n", "<lf>"), this.id, "SMTP");
         }
 
         // Sender
@@ -496,7 +496,7 @@ namespace quickSMTP
 
                 // Check if relay access is allowed
                 this.relayAllowed = conf.iprelays.Matches(this.remoteAddress);
-                this.log(String.Format("{0}", (this.relayAllowed) ? "This host is allowed to relay mail thru us" : "Relay for this host is denied"));
+                this.log((this.relayAllowed) ? "This host is allowed to relay mail thru us" : "Relay for this host is denied");
 
                 // Implementation
                 try
