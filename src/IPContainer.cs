@@ -57,7 +57,7 @@ namespace quickSMTP
 
         public bool RangeExists(IPRanges ipr)
         {
-            return (GetRangePosition(ipr) >= 0) ? true : false;
+            return GetRangePosition(ipr) >= 0;
         }
 
         public int GetRangePosition(IPRanges ipr)
