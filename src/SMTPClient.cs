@@ -172,7 +172,7 @@ namespace quickSMTP
         // Timing
         private bool timeout()
         {
-            return ((this.lastReceived.AddSeconds(15) < DateTime.Now) ? true : false);
+            return (this.lastReceived.AddSeconds(15) < DateTime.Now);
         }
 
         // I/O
@@ -612,7 +612,7 @@ namespace quickSMTP
                                     if (mailTo != null)
                                     {
                                         String errorString = "";
-                                        bool hasRelayRight = (this.relayAllowed || this.remoteAuth) ? true : false;
+                                        bool hasRelayRight = (this.relayAllowed || this.remoteAuth);
                                         if (this.isRcptOk(mailTo, hasRelayRight, ref errorString))
                                         {
                                             try
