@@ -243,12 +243,12 @@ namespace quickSMTP {
                 values.Add("Program_Version", "0.0.2");
                 values.Add("Up_Time", genericServer.getUptime());
                 values.Add("inPOP3Connections", genericServer.inPOP3Connections.ToString());
-                values.Add("inPOP3Xfer", Misc.formatSize((long)genericServer.inPOP3Xfer));
-                values.Add("outPOP3Xfer", Misc.formatSize((long)genericServer.outPOP3Xfer));
+                values.Add("inPOP3Xfer", Misc.formatSize(genericServer.inPOP3Xfer));
+                values.Add("outPOP3Xfer", Misc.formatSize(genericServer.outPOP3Xfer));
                 values.Add("inSMTPConnections", genericServer.inSMTPConnections.ToString());
                 values.Add("outSMTPConnections", genericServer.outSMTPConnections.ToString());
-                values.Add("inSMTPXfer", Misc.formatSize((long)genericServer.inSMTPXfer));
-                values.Add("outSMTPXfer", Misc.formatSize((long)genericServer.outSMTPXfer));
+                values.Add("inSMTPXfer", Misc.formatSize(genericServer.inSMTPXfer));
+                values.Add("outSMTPXfer", Misc.formatSize(genericServer.outSMTPXfer));
 
                 string iface = Conf.c_ListenOnIP == IPAddress.Any ? "All: " + String.Join(",", Misc.getNetworkInterfaces()) : Conf.c_ListenOnIP.ToString();
 
