@@ -276,7 +276,7 @@ namespace quickSMTP
             {
                 //Write Reply EHLO supported command
                 this.say("250-Hello " + this.conf.getConfOption("HostName"));
-                // Do not display PLAIN when {K}SMTPAuthCramMD5Only = "Y" is passed (default is "N")
+                // Do not display PLAIN when SMTPAuthCramMD5Only = "Y" is passed (default is "N")
                 if (conf.getConfOption("SMTPAuthCramMD5Only") == "Y")
                 {
                     this.say("250 AUTH CRAM-MD5");
