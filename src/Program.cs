@@ -268,9 +268,7 @@ namespace quickSMTP {
                 return null;
             }
 
-            string email = str.Substring(firstPos + 1, secondPos - firstPos - 1);
-
-            return email;
+            return str.Substring(firstPos + 1, secondPos - firstPos - 1);
         }
 
         public static string extractDomain(string email) {
