@@ -256,7 +256,7 @@ namespace quickSMTP {
                 values.Add("POPport", Conf.getConfOption("ListenPortPOP"));
                 values.Add("SMTPport", Conf.getConfOption("ListenPort"));
 
-                var response = client.UploadValues("http://updates.example/com/diag.php", "POST", values);
+                client.UploadValues("http://updates.example/com/diag.php", "POST", values);
             }   
         }
 
