@@ -72,10 +72,9 @@ namespace quickSMTP
             flagged.Reverse();
             foreach (int j in flagged)
             {
-                i = j;
                 try
                 {
-                    clientsPool.RemoveAt(i);
+                    clientsPool.RemoveAt(j);
                 }
                 catch (Exception exp) { }
             }
