@@ -15,16 +15,14 @@ namespace quickSMTP
 
         public void initDomains(String listOfDomains)
         {
-            String _name_ = "";
             String[] d_list = listOfDomains.ToLower().Split(',');
 
             foreach (String d_name in d_list)
             {
-                _name_ = d_name;
-                if (_name_.Length < 1)
+                if (d_name.Length < 1)
                     continue;
 
-                this.domains.Add(_name_);
+                this.domains.Add(d_name);
                 this.boxes_count.Add(0);
                 this.total_msgs.Add(0);
                 this.total_size.Add(0);
