@@ -67,13 +67,13 @@ namespace quickSMTP
 
         public bool remove(String domain)
         {
-            int _ind_ = 0;
+            int ind = 0;
 
-            if ((_ind_ = this.domains.IndexOf(domain)) >= 0) {
-                this.domains.RemoveAt(_ind_);
-                this.boxes_count.RemoveAt(_ind_);
-                this.total_msgs.RemoveAt(_ind_);
-                this.total_size.RemoveAt(_ind_);
+            if ((ind = this.domains.IndexOf(domain)) >= 0) {
+                this.domains.RemoveAt(ind);
+                this.boxes_count.RemoveAt(ind);
+                this.total_msgs.RemoveAt(ind);
+                this.total_size.RemoveAt(ind);
                 return true;
             }
 
