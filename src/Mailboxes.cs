@@ -167,7 +167,7 @@ namespace quickSMTP
                 throw new Exception("You must set mailBoxesRoot path before parsing any boxes");
             }
 
-            List<MailboxStruct> _temp_ = new List<MailboxStruct>();
+            List<MailboxStruct> new_boxes = new List<MailboxStruct>();
             MailboxStruct new_box;
 
             foreach (MailboxStruct mbx in mailboxes)
@@ -200,10 +200,10 @@ namespace quickSMTP
 
                 }
 
-                _temp_.Add(new_box);
+                new_boxes.Add(new_box);
             }
 
-            this.mailboxes = _temp_;
+            this.mailboxes = new_boxes;
         }
 
         // called by PreliminaryProcessor to find routing for given email
