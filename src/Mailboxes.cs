@@ -326,13 +326,13 @@ namespace quickSMTP
         // return true if successfuly putted to the mbx
         public bool putMessageInBox(String msg, MailboxStruct mbx)
         {
-            String _name_ = Program.getFileName();
-            while (File.Exists(mbx.destPath + _name_ + ".eml")) {
-                _name_ = Program.getFileName();               
+            String fileName = Program.getFileName();
+            while (File.Exists(mbx.destPath + fileName + ".eml")) {
+                fileName = Program.getFileName();               
             }
             
             Directory.CreateDirectory(mbx.destPath);
-            using (StreamWriter stwr = new StreamWriter(mbx.destPath + _name_ + ".eml")) {
+            using (StreamWriter stwr = new StreamWriter(mbx.destPath + fileName + ".eml")) {
                 stwr.WriteLine(msg);
                 stwr.Close();
             }
