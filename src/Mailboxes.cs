@@ -448,7 +448,7 @@ namespace quickSMTP
 
             if (findMailbox(user, ref mbx))
             {
-                return (mbx.password == password ? true : false);
+                return mbx.password == password;
             }
 
             return false;
