@@ -101,7 +101,7 @@ namespace quickSMTP
         private void logData(string t, bool isIncoming)
         {
             // CR and LF are shown as <cr> and <lf> so each exchange stays on one log line.
-            conf.logMsg(String.Format("{0}", isIncoming ? "<<< " : ">>> ") + t.Replace("\r", "<cr>").Replace("\n", "<lf>"), this.id, "POP3");
+            conf.logMsg((isIncoming ? "<<< " : ">>> ") + t.Replace("\r", "<cr>").Replace("\n", "<lf>"), this.id, "POP3");
         }
 
         public void say(string msg)
