@@ -694,7 +694,7 @@ namespace quickSMTP
                                     try
                                     {
                                         long sizeDummy = 0;
-                                        String uploadMsg = conf.mailboxes.retrieveMsg(m, msgs, ref sizeDummy);
+                                        conf.mailboxes.retrieveMsg(m, msgs, ref sizeDummy);
                                         // Assumes message m sits at index m - 1. An out-of-range
                                         // number throws and is answered as no such message.
                                         this.say("+OK " + m.ToString() + " " + msgs[m - 1].uidl);
