@@ -83,10 +83,9 @@ namespace quickSMTP
             }
             logStr.Add("  Non-alive clients: " + removedThreads.Count);
             removedThreads.Reverse();
-            foreach (int pos in removedThreads)
+            foreach (int i in removedThreads)
             {
                 // Simply removing the entry doesn't stop the thread
-                int i = pos;
                 try
                 {
                     this.clientsPool.RemoveAt(i);
