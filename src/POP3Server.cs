@@ -117,7 +117,6 @@ namespace quickSMTP
             this.clientsPool = new List<client>();
 
             // Get config options
-            string ListenOnIP = this.conf.getConfOption("ListenOnIP");
             int ListenPortPOP = this.conf.getConfOptionInt("ListenPortPOP");
 
             try
