@@ -104,9 +104,9 @@ namespace quickSMTP
             }
 
             // configure what to show in history
-            chkHistoryPOP.Checked = (Program.Conf.getConfOption("HistoryShowPOP3")=="Y" ? true : false);
-            chkHistoryInSMTP.Checked = (Program.Conf.getConfOption("HistoryShowInSMTP") == "Y" ? true : false);
-            chkHistoryOutSMTP.Checked = (Program.Conf.getConfOption("HistoryShowOutSMTP") == "Y" ? true : false);
+            chkHistoryPOP.Checked = (Program.Conf.getConfOption("HistoryShowPOP3")=="Y");
+            chkHistoryInSMTP.Checked = (Program.Conf.getConfOption("HistoryShowInSMTP") == "Y");
+            chkHistoryOutSMTP.Checked = (Program.Conf.getConfOption("HistoryShowOutSMTP") == "Y");
 
             // enable queue processing
             enableQueue();
@@ -703,9 +703,9 @@ namespace quickSMTP
         /// </summary>
         private void updateHistory()
         {
-            bool tmpAddPOP3 = (Program.Conf.getConfOption("HistoryShowPOP3") == "Y" ? true : false);
-            bool tmpAddSMTPin = (Program.Conf.getConfOption("HistoryShowInSMTP") == "Y" ? true : false);
-            bool tmpAddSMTPout = (Program.Conf.getConfOption("HistoryShowOutSMTP") == "Y" ? true : false);
+            bool tmpAddPOP3 = (Program.Conf.getConfOption("HistoryShowPOP3") == "Y");
+            bool tmpAddSMTPin = (Program.Conf.getConfOption("HistoryShowInSMTP") == "Y");
+            bool tmpAddSMTPout = (Program.Conf.getConfOption("HistoryShowOutSMTP") == "Y");
 
             int tmpNextID = Program.genericServer.nextHistoryID;
 
@@ -1025,8 +1025,8 @@ namespace quickSMTP
         private void menuQueue_Opened(object sender, EventArgs e)
         {
             int tmpCount = this.lvQueue.SelectedItems.Count;
-            bool tmpOneRow = (tmpCount == 1 ? true : false);
-            bool tmpMRows = (tmpCount > 1 ? true : false);
+            bool tmpOneRow = (tmpCount == 1);
+            bool tmpMRows = (tmpCount > 1);
 
             this.menuQueueOpen.Enabled = false;
             this.menuQueueDetails.Enabled = false;
@@ -1642,12 +1642,12 @@ namespace quickSMTP
         /// </summary>
         private void menuQueueGroupResetChecks()
         {
-            menuQueueGroupDate.Checked = (queueGroup == QueueGroupBy.Date ? true : false);
-            menuQueueGroupNone.Checked = (queueGroup == QueueGroupBy.None ? true : false);
-            menuQueueGroupRcpt.Checked = (queueGroup == QueueGroupBy.Receipient ? true : false);
-            menuQueueGroupSndr.Checked = (queueGroup == QueueGroupBy.Sender ? true : false);
-            menuQueueGroupStatus.Checked = (queueGroup == QueueGroupBy.Status ? true : false);
-            menuQueueGroupID.Checked = (queueGroup == QueueGroupBy.Id ? true : false);
+            menuQueueGroupDate.Checked = (queueGroup == QueueGroupBy.Date);
+            menuQueueGroupNone.Checked = (queueGroup == QueueGroupBy.None);
+            menuQueueGroupRcpt.Checked = (queueGroup == QueueGroupBy.Receipient);
+            menuQueueGroupSndr.Checked = (queueGroup == QueueGroupBy.Sender);
+            menuQueueGroupStatus.Checked = (queueGroup == QueueGroupBy.Status);
+            menuQueueGroupID.Checked = (queueGroup == QueueGroupBy.Id);
         }
 
         private void menuQueueGroupDate_Click(object sender, EventArgs e)
