@@ -334,7 +334,7 @@ namespace quickSMTP
                 case serverToggleCode.Stop:
                     // stopSMTPServer always returns true, so this always sets SMTPStarted to
                     // false.
-                    if (this.SMTPStarted) this.SMTPStarted = (stopSMTPServer() ? false : true);
+                    if (this.SMTPStarted) this.SMTPStarted = !stopSMTPServer();
                     break;
             }
 
@@ -387,7 +387,7 @@ namespace quickSMTP
                     if (!this.POPStarted) this.POPStarted = startPOPServer();
                     break;
                 case serverToggleCode.Stop:
-                    if (this.POPStarted) this.POPStarted = (stopPOPServer() ? false : true);
+                    if (this.POPStarted) this.POPStarted = !stopPOPServer();
                     break;
             }
 
