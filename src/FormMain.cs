@@ -87,10 +87,10 @@ namespace quickSMTP
             }
 
             // auto start servers if so configured
-            this.toggleSMTPServer((serverToggleCode)(Program.Conf.getConfOption("AutoStartSMTP") == "Y" ? 1 : 2));
+            this.toggleSMTPServer(Program.Conf.getConfOption("AutoStartSMTP") == "Y" ? serverToggleCode.Start : serverToggleCode.Stop);
             // A value of "Y" maps to Start (1). Anything else, including a missing option, maps to
             // Stop (2), which does nothing when the server is not running.
-            this.togglePOPServer((serverToggleCode)(Program.Conf.getConfOption("AutoStartPOP") == "Y" ? 1 : 2));
+            this.togglePOPServer(Program.Conf.getConfOption("AutoStartPOP") == "Y" ? serverToggleCode.Start : serverToggleCode.Stop);
 
             // define/list supported relays/blocks as of local/external IPs
             foreach (IPRanges iprange in Program.Conf.iprelays.range)
