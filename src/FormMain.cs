@@ -837,8 +837,7 @@ namespace quickSMTP
                         lvQueue.Groups.Add(tmpGroup, tmpGroup);
                     }
 
-                    ListViewGroup tmpLVG = lvQueue.Groups[tmpGroup];
-                    newItem.Group = tmpLVG;
+                    newItem.Group = lvQueue.Groups[tmpGroup];
                 }
             }
 
