@@ -226,8 +226,7 @@ namespace quickSMTP
         }
 
         /// <summary>
-        /// Same start sequence as startSMTPServer, using the POP3 server and port. smtp_ex here
-        /// holds the POP3 start exception.
+        /// Same start sequence as startSMTPServer, using the POP3 server and port.
         /// </summary>
         public bool startPOPServer() // returns true on successful start and false if unable to start
         {
@@ -245,18 +244,18 @@ namespace quickSMTP
 
             Program.pop3Server = new POP3Server(Program.Conf); // we want to instantiate for that thread, not ours
 
-            Exception smtp_ex = null;
+            Exception pop3_ex = null;
 
-            this.dispatcherPOP3Thread = new System.Threading.Thread(() => SafeServerStart(() => Program.pop3Server.startListener(), out smtp_ex));
+            this.dispatcherPOP3Thread = new System.Threading.Thread(() => SafeServerStart(() => Program.pop3Server.startListener(), out pop3_ex));
             this.dispatcherPOP3Thread.Name = "POP3 Server";
             this.dispatcherPOP3Thread.Start();
 
             // check for abort
             dispatcherPOP3Thread.Join(new TimeSpan(0, 0, 0, 1));
 
-            if (smtp_ex != null)
+            if (pop3_ex != null)
             {
-                Program.Conf.logMsg("Failed starting POP3: " + smtp_ex.Message);
+                Program.Conf.logMsg("Failed starting POP3: " + pop3_ex.Message);
                 return false;
             }
 
