@@ -1189,10 +1189,10 @@ namespace quickSMTP
         {
             // sets hdr groups
 
-            List<string>  relay_groups = Program.Conf.domains.domains;
+            List<string>  domain_groups = Program.Conf.domains.domains;
             // Every configured domain gets a group, even with no mailboxes, so the placeholder
             // loop below can mark it.
-            foreach(string aGroup in relay_groups)
+            foreach(string aGroup in domain_groups)
             {
                 if (lvMbox.Groups[aGroup] == null)
                 {
@@ -1205,7 +1205,7 @@ namespace quickSMTP
             // a removed domain's group goes too
             for (int g = lvMbox.Groups.Count - 1; g >= 0; g--)
             {
-                if (!relay_groups.Contains(lvMbox.Groups[g].Name))
+                if (!domain_groups.Contains(lvMbox.Groups[g].Name))
                     lvMbox.Groups.RemoveAt(g);
             }
 
