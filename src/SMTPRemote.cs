@@ -105,15 +105,15 @@ namespace quickSMTP
 
         public void sendMessage(String rcpt, String subject, String text)
         {
-            TimeZone z = TimeZone.CurrentTimeZone;
-            DateTime x = z.ToUniversalTime(DateTime.Now);
+            TimeZone zone = TimeZone.CurrentTimeZone;
+            DateTime utcNow = zone.ToUniversalTime(DateTime.Now);
 
             SMTPMessage msg = new SMTPMessage(conf.getConfOption("HostName"),
                 (conf.c_ListenOnIP == IPAddress.Any) ? "127.0.0.1" : conf.c_ListenOnIP.ToString());
             Random rnd = new Random();
 
             msg.setFrom(conf.getConfOption("ServerEmail"));
-            msg.addData("Date: " + x.ToString("R")
+            msg.addData("Date: " + utcNow.ToString("R")
                 + "\r\nFrom: quickSMTP <" + conf.getConfOption("ServerEmail") + ">"
                 + "\r\nTo: " + rcpt
                 + "\r\nSubject:  " + subject
