@@ -334,7 +334,6 @@ namespace quickSMTP
             Directory.CreateDirectory(mbx.destPath);
             using (StreamWriter stwr = new StreamWriter(mbx.destPath + fileName + ".eml")) {
                 stwr.WriteLine(msg);
-                stwr.Close();
             }
 
             return true;
